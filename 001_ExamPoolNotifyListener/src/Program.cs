@@ -1,0 +1,82 @@
+using System;
+using System.Net;
+using System.Configuration;
+using System.Threading;
+using ExamPool.Common;
+using ExamPool.Sqlite;
+
+namespace ExamPoolNotifyListener
+{
+    class Program
+    {
+        private static string guid;
+        private static bool sent = false;
+        private static int tries;
+        private static int tried;
+        static void Main(string[] args)
+        {
+            System.Data.DataTable TableSetting = SQLiteService.GetData("select * from usersetting where UserSettingID=1");            
+            System.Data.DataTable InfoTable = SQLiteService.GetData("select * from appinfo limit 1");
+            System.Data.DataRow info = InfoTable.Rows[0];
+            System.Data.DataRow setting = TableSetting.Rows[0];
+            string s = setting["REG_PROGGUID"].ToString();
+            int i;
+            int.TryParse(s, out i);
+            // A stored id that parses to -1 means no poll is made; a value that doesn't parse
+            // gives 0 and polling goes ahead.
+            if(i==-1)
+                return;
+            guid= s;
+            OpenForm();      
+        }
+
+        private static void OpenForm()
+        {           
+            var client = new WebClient();
+            tried = 0;
+            tries = Convert.ToInt32(System.Configuration.ConfigurationManager.AppSettings.Get("tries"));
+            // interval is passed to Thread.Sleep, so it is in milliseconds.
+            int interval = Convert.ToInt32(System.Configuration.ConfigurationManager.AppSettings.Get("interval"));
+            while (tried < tries)
+            { 
+                try
+                {
+                    var w=client.DownloadString(GlobalConstants.BaseURL + "Notice.ashx?mode=tick&&appguid=" + guid);
+                    // sent keeps the check request to one; a later "1" tick neither counts as a
+                    // failure nor starts another request.
+                    if(w=="1" && !sent)
+                    {                        
+                        var uri = new Uri(GlobalConstants.BaseURL + "Notice.ashx?mode=check&&appguid=" + guid);
+                        client.DownloadStringCompleted += WebClientDownloadStringCompleted;
+                        client.DownloadStringAsync(uri);
+                        sent = true;
+                    }
+                    else if(w=="0")
+                    {
+                        // Only a "0" reply or an exception counts toward tries; any other reply
+                        // polls again without counting.
+                        ++tried;
+                    }
+                }
+                catch
+                {
+                    ++tried;
+                }
+                Thread.Sleep(interval);
+           }
+           client.Dispose();
+        }
+
+        private static void WebClientDownloadStringCompleted(object sender, DownloadStringCompletedEventArgs e)
+        {
+            // Setting tried to tries ends the polling loop in OpenForm after its current sleep, so
+            // the check reply stops polling whether or not it succeeded.
+            tried = tries;            
+            if (e.Error == null && !e.Cancelled && e.Result.Equals("1"))
+            {
+                Interop.StartProcess("ExamPoolNotify");
+            }
+        }
+
+    }
+}
