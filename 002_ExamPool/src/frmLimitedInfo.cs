@@ -1,0 +1,15 @@
+using System.Windows.Forms;
+
+namespace ExamPool
+{
+    /// <summary>
+    /// No control in the program opens this form yet; it holds only what its caller needs.
+    /// </summary>
+    public class frmLimitedInfo : Form
+    {
+        public frmLimitedInfo()
+        {
+            this.Text = "TODO";
+        }
+    }
+}
