@@ -91,9 +91,8 @@ namespace ExamPool
         /// </summary>
         private DateTime TestBeginTime;
         /// <summary>
-        /// SimulateExam passes ++testnum as the page index for each style it queries, so it grows
-        /// by one per style and is never reset there. Toolbar handlers reset it to 0 when they
-        /// restore the left pane.
+        /// SimulateExam adds one each time it builds a mock exam and never resets it. Toolbar
+        /// handlers reset it to 0 when they restore the left pane.
         /// </summary>
         private int testnum = 0;
         /// <summary>
@@ -2000,11 +1999,10 @@ namespace ExamPool
         {
             // Finds the first leaf, three levels down, whose Tag text equals cptid. In type view
             // several leaves can share a chapter id, and the first one wins. The flag is set
-            // before selecting so AfterSelect does not reload or save.
+            // just before selecting so AfterSelect does not reload or save.
             bool flag = false;
             TreeNode node = null;
             TreeNode TempNode = null;
-            selectNodeMode = 1;
             foreach (TreeNode parent in tvleft.Nodes)
             {
                 foreach (TreeNode parent1 in parent.Nodes)
@@ -2035,6 +2033,8 @@ namespace ExamPool
             if (node != null && node.Parent != null)
             {
                 node.Parent.Expand();
+                // A node already selected fires no AfterSelect to clear the flag.
+                selectNodeMode = tvleft.SelectedNode == node ? 0 : 1;
                 tvleft.SelectedNode = node;
             }
         }
@@ -2769,9 +2769,9 @@ namespace ExamPool
                 }
                 if (teststyle == "atest")
                 {
-                    // The row count for the type is passed as the page size, and the incremented
-                    // testnum as the page index.
-                    DataTable dtatest = ExamPool.Sqlite.SQLiteHelper.SelectPaging(Common.Sysdate.connStr, "alltest", "*", "styleid=" + styleid + " and " + whr, "orderid", topCount, ++this.testnum, out total);
+                    // The row count for the type is passed as the page size, and the first page
+                    // is taken.
+                    DataTable dtatest = ExamPool.Sqlite.SQLiteHelper.SelectPaging(Common.Sysdate.connStr, "alltest", "*", "styleid=" + styleid + " and " + whr, "orderid", topCount, 1, out total);
                     if (dtatest.Rows.Count > 0)
                     {
                         sb.AppendLine("<div class=\"style_dt_desc\">" + sss[sortid++] + "、" + styleRow["explain"] + "</div>");
@@ -2806,7 +2806,7 @@ namespace ExamPool
                 }
                 else if (teststyle == "a3test")
                 {
-                    DataTable dtatest = ExamPool.Sqlite.SQLiteHelper.SelectPaging(Common.Sysdate.connStr, "alltest", "*", "styleid=" + styleid + " and " + whr, "orderid", topCount, ++this.testnum, out total);
+                    DataTable dtatest = ExamPool.Sqlite.SQLiteHelper.SelectPaging(Common.Sysdate.connStr, "alltest", "*", "styleid=" + styleid + " and " + whr, "orderid", topCount, 1, out total);
                     if (dtatest.Rows.Count > 0)
                     {
                         sb.AppendLine("<div class=\"style_dt_desc\">" + sss[sortid++] + "、" + styleRow["explain"] + "</div>");
@@ -2851,7 +2851,7 @@ namespace ExamPool
                 }
                 else if (teststyle == "btest")
                 {
-                    DataTable dtatest = ExamPool.Sqlite.SQLiteHelper.SelectPaging(Common.Sysdate.connStr, "alltest", "*", "styleid=" + styleid + " and " + whr, "orderid", topCount, ++this.testnum, out total);
+                    DataTable dtatest = ExamPool.Sqlite.SQLiteHelper.SelectPaging(Common.Sysdate.connStr, "alltest", "*", "styleid=" + styleid + " and " + whr, "orderid", topCount, 1, out total);
                     if (dtatest.Rows.Count > 0)
                     {
                         sb.AppendLine("<div class=\"style_dt_desc\">" + sss[sortid++] + "、" + styleRow["explain"] + "</div>");
@@ -2903,7 +2903,7 @@ namespace ExamPool
                 }
                 else if (teststyle == "xtest")
                 {
-                    DataTable dtatest = ExamPool.Sqlite.SQLiteHelper.SelectPaging(Common.Sysdate.connStr, "alltest", "*", "styleid=" + styleid + " and " + whr, "orderid", topCount, ++this.testnum, out total);
+                    DataTable dtatest = ExamPool.Sqlite.SQLiteHelper.SelectPaging(Common.Sysdate.connStr, "alltest", "*", "styleid=" + styleid + " and " + whr, "orderid", topCount, 1, out total);
                     if (dtatest.Rows.Count > 0)
                     {
                         sb.AppendLine("<div class=\"style_dt_desc\">" + sss[sortid++] + "、" + styleRow["explain"] + "</div>");
@@ -2934,7 +2934,7 @@ namespace ExamPool
                 }
                 else if (teststyle == "pdtest")
                 {
-                    DataTable dtatest = ExamPool.Sqlite.SQLiteHelper.SelectPaging(Common.Sysdate.connStr, "alltest", "*", "styleid=" + styleid + " and " + whr, "orderid", topCount, ++this.testnum, out total);
+                    DataTable dtatest = ExamPool.Sqlite.SQLiteHelper.SelectPaging(Common.Sysdate.connStr, "alltest", "*", "styleid=" + styleid + " and " + whr, "orderid", topCount, 1, out total);
                     if (dtatest.Rows.Count > 0)
                     {
                         sb.AppendLine("<div class=\"style_dt_desc\">" + sss[sortid++] + "、" + styleRow["explain"] + "</div>");
@@ -2965,7 +2965,7 @@ namespace ExamPool
                 }
                 else if (teststyle == "jdtest")
                 {
-                    DataTable dtatest = ExamPool.Sqlite.SQLiteHelper.SelectPaging(Common.Sysdate.connStr, "alltest", "*", "styleid=" + styleid + " and " + whr, "orderid", topCount, ++this.testnum, out total);
+                    DataTable dtatest = ExamPool.Sqlite.SQLiteHelper.SelectPaging(Common.Sysdate.connStr, "alltest", "*", "styleid=" + styleid + " and " + whr, "orderid", topCount, 1, out total);
                     if (dtatest.Rows.Count > 0)
                     {
                         sb.AppendLine("<div class=\"style_dt_desc\">" + sss[sortid++] + "、" + styleRow["explain"] + "</div>");
@@ -2993,7 +2993,7 @@ namespace ExamPool
                 }
                 else if (teststyle == "tktest")
                 {
-                    DataTable dtatest = ExamPool.Sqlite.SQLiteHelper.SelectPaging(Common.Sysdate.connStr, "alltest", "*", "styleid=" + styleid + " and " + whr, "orderid", topCount, ++this.testnum, out total);
+                    DataTable dtatest = ExamPool.Sqlite.SQLiteHelper.SelectPaging(Common.Sysdate.connStr, "alltest", "*", "styleid=" + styleid + " and " + whr, "orderid", topCount, 1, out total);
                     if (dtatest.Rows.Count > 0)
                     {
                         sb.AppendLine("<div class=\"style_dt_desc\">" + sss[sortid++] + "、" + styleRow["explain"] + "</div>");
@@ -3021,6 +3021,7 @@ namespace ExamPool
                     }
                 }
             }
+            this.testnum++;
             this.EnterExamState();
             // Timing starts after all sections are built, just before the page is loaded.
             this.TestBeginTime = DateTime.Now;
