@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
-using System.Threading;
+using System.Reflection;
 using System.Windows.Forms;
 using ExamPool.Sqlite;
 using Xunit;
@@ -44,39 +40,27 @@ namespace ExamPool.Tests
         public void RegisterFailsWhenLicenceServerRefuses()
         {
             TestBank.Fresh();
-            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
-            string data = Path.GetTempFileName();
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "stubs", "server", "data.json"), data, true);
-            StringBuilder log = new StringBuilder();
-            Process server = new Process();
-            server.StartInfo = new ProcessStartInfo("python3", string.Format("\"{0}\" {1} \"{2}\"",
-                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "stubs", "server", "server.py"), port, data));
-            server.StartInfo.UseShellExecute = false;
-            server.StartInfo.RedirectStandardOutput = true;
-            server.OutputDataReceived += (s, e) => { lock (log) log.AppendLine(e.Data); };
-            Func<string> text = () => { lock (log) return log.ToString(); };
-            server.Start();
-            server.BeginOutputReadLine();
-            try
+            using (StandInServer server = new StandInServer())
             {
-                for (int i = 0; i < 100 && !text().Contains("stand-in server"); i++)
-                    Thread.Sleep(100);
-                SQLiteService.UpdateField("appinfo", "SNRegUrl", "http://127.0.0.1:" + port + "/reg.ashx", "1=1");
+                SQLiteService.UpdateField("appinfo", "SNRegUrl", server.Url + "reg.ashx", "1=1");
                 Assert.Equal(new[] { "MessageBoxForm: 注册失败，请检查注册码和网络连接" }, ClickRegister("ABC-123").ToArray());
-                for (int i = 0; i < 50 && !text().Contains("reg.ashx"); i++)
-                    Thread.Sleep(100);
-                Assert.Contains("GET /reg.ashx?sn=ABC-123&jqm=", text());
-                Assert.Contains("&lx=ExamPoolSample&st=1 -> 200 0", text());
+                Assert.True(server.WaitFor("&lx=ExamPoolSample&st=1 -> 200 0"));
+                Assert.Contains("GET /reg.ashx?sn=ABC-123&jqm=", server.Log);
                 AssertNotRegistered();
             }
-            finally
+        }
+
+        [Fact]
+        public void FirstRunRegistersInstallGuid()
+        {
+            TestBank.Fresh();
+            using (StandInServer server = new StandInServer(18089))
+            using (FormMain main = new FormMain())
             {
-                server.Kill();
-                server.WaitForExit();
-                File.Delete(data);
+                typeof(FormMain).GetMethod("CheckUpdate", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, null });
+                string guid = SQLiteService.ExecuteScalar("select REG_PROGGUID from usersetting where UserSettingID=1").ToString();
+                Assert.Equal(36, guid.Length);
+                Assert.Contains("GET /exam/ins.ashx?guid=" + guid + "&maccode=", server.Log);
             }
         }
 

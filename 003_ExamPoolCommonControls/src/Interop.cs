@@ -25,6 +25,7 @@ namespace ExamPool.Common
             {
                 try { p.Kill(); }
                 catch (InvalidOperationException) { }
+                catch (System.ComponentModel.Win32Exception) { }
             }
         }
 
@@ -37,15 +38,21 @@ namespace ExamPool.Common
                 if (p.Id == Process.GetCurrentProcess().Id)
                     continue;
                 string cmdline = "/proc/" + p.Id + "/cmdline";
-                bool match = string.Equals(p.ProcessName, name, StringComparison.OrdinalIgnoreCase);
-                if (!match && File.Exists(cmdline))
+                // A process that ends while it is looked at is passed over.
+                try
                 {
-                    foreach (string arg in File.ReadAllText(cmdline).Split('\0'))
-                        if (string.Equals(Path.GetFileName(arg), exe, StringComparison.OrdinalIgnoreCase))
-                            match = true;
+                    bool match = string.Equals(p.ProcessName, name, StringComparison.OrdinalIgnoreCase);
+                    if (!match && File.Exists(cmdline))
+                    {
+                        foreach (string arg in File.ReadAllText(cmdline).Split('\0'))
+                            if (string.Equals(Path.GetFileName(arg), exe, StringComparison.OrdinalIgnoreCase))
+                                match = true;
+                    }
+                    if (match)
+                        result.Add(p);
                 }
-                if (match)
-                    result.Add(p);
+                catch (InvalidOperationException) { }
+                catch (IOException) { }
             }
             return result;
         }

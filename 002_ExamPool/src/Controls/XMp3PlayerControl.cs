@@ -77,7 +77,7 @@ namespace ExamPool.Controls
             int left = 0;
             foreach (PictureBox pb in new PictureBox[] { btnPlay, btnPause, btnStop })
             {
-                pb.SizeMode = PictureBoxSizeMode.AutoSize;
+                pb.Size = EPResource.play_on.Size;
                 pb.Cursor = Cursors.Hand;
                 pb.Location = new System.Drawing.Point(left, 5);
                 this.Controls.Add(pb);
