@@ -86,7 +86,7 @@ namespace ExamPool.Tests
         public void Dispose()
         {
             process.Kill();
-            process.WaitForExit();
+            process.WaitForExit(10000);
             File.Delete(data);
         }
     }
