@@ -6,6 +6,7 @@ using System.IO;
 using System.Windows.Forms;
 using ExamPool.Common;
 using ExamPool.Sqlite;
+using ExamPool.Sqlite.Model;
 
 namespace ExamPool
 {
@@ -32,7 +33,12 @@ namespace ExamPool
                 {
                     object name = SQLiteHelper.ExecuteScalar("Data Source=" + file, "select AppName from appinfo limit 1", CommandType.Text);
                     if (name != null)
-                        this.lstDb.Items.Add(new DbItem(file, EncryptHelper.Decrypt(name.ToString())));
+                    {
+                        DataItem item = new DataItem();
+                        item.value = file;
+                        item.text = EncryptHelper.Decrypt(name.ToString());
+                        this.lstDb.Items.Add(item);
+                    }
                 }
                 catch (SQLiteException)
                 {
@@ -45,13 +51,13 @@ namespace ExamPool
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            DbItem item = this.lstDb.SelectedItem as DbItem;
+            DataItem item = this.lstDb.SelectedItem as DataItem;
             if (item == null)
             {
                 MessageBox.Show("请选择题库", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
             }
-            Sysdate.connStr = "Data Source=" + item.Path;
+            Sysdate.connStr = "Data Source=" + item.value;
             FormMain main = FindMain();
             if (main == null)
                 main = new FormMain();  // its Load runs LoadData
@@ -79,23 +85,6 @@ namespace ExamPool
                     return (FormMain)f;
             }
             return null;
-        }
-
-        private class DbItem
-        {
-            public string Path;
-            public string Name;
-
-            public DbItem(string path, string name)
-            {
-                this.Path = path;
-                this.Name = name;
-            }
-
-            public override string ToString()
-            {
-                return Name;
-            }
         }
 
         protected override void Dispose(bool disposing)

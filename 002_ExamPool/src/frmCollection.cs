@@ -131,19 +131,25 @@ namespace ExamPool
             return (DataRow)lvExam.SelectedItems[0].Tag;
         }
 
-        /// <summary>
-        /// Opens the question under its chapter in the main window, as a practice page of one.
-        /// </summary>
         private void btnOpen_Click(object sender, EventArgs e)
         {
             DataRow row = SelectedRow();
             if (row == null)
                 return;
+            OpenQuestion(main, row);
+            this.Close();
+        }
+
+        /// <summary>
+        /// Opens the question of a paged row (alltestid, title, cptid) under its chapter in the
+        /// main window, as a practice page of one. frmProblemSearch opens its hits the same way.
+        /// </summary>
+        internal static void OpenQuestion(FormMain main, DataRow row)
+        {
             int cptid = Convert.ToInt32(row["cptid"]);
             DataRow chapter = SQLiteService.GetChapter(cptid);
             main.ExplandtvTree(cptid, 0);
             main.ShowExam(cptid, chapter == null ? row["title"].ToString() : chapter["chapter"].ToString(), Convert.ToInt32(row["alltestid"]));
-            this.Close();
         }
 
         private void btnRemove_Click(object sender, EventArgs e)

@@ -135,9 +135,6 @@ namespace ExamPool
             GoPage(pagecount);
         }
 
-        /// <summary>
-        /// Opens the question under its chapter in the main window, as frmCollection does.
-        /// </summary>
         private void btnOpen_Click(object sender, EventArgs e)
         {
             if (lvExam.SelectedItems.Count == 0)
@@ -145,11 +142,7 @@ namespace ExamPool
                 MessageBox.Show("请先选择一道试题", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
             }
-            DataRow row = (DataRow)lvExam.SelectedItems[0].Tag;
-            int cptid = Convert.ToInt32(row["cptid"]);
-            DataRow chapter = SQLiteService.GetChapter(cptid);
-            main.ExplandtvTree(cptid, 0);
-            main.ShowExam(cptid, chapter == null ? row["title"].ToString() : chapter["chapter"].ToString(), Convert.ToInt32(row["alltestid"]));
+            frmCollection.OpenQuestion(main, (DataRow)lvExam.SelectedItems[0].Tag);
             this.Close();
         }
 
