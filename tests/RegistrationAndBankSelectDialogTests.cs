@@ -9,7 +9,7 @@ using Xunit;
 
 namespace ExamPool.Tests
 {
-    public class Issue4DialogTests
+    public class RegistrationAndBankSelectDialogTests
     {
         private static List<string> ClickRegister(string serial)
         {
@@ -68,7 +68,7 @@ namespace ExamPool.Tests
         public void DbSelectListsBanksByName()
         {
             TestBank.Fresh();
-            string other = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "Issue4Other.db");
+            string other = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "SecondBank.db");
             try
             {
                 SQLiteHelper.ExecuteNonQuery("Data Source=" + other, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,

@@ -14,7 +14,7 @@ namespace ExamPool.Tests
     // FormMain is loaded by LoadData, not shown (Show starts the update check). Mono's WebBrowser keeps
     // no page: markup is read from loadquestions. PerformClick does nothing on a hidden form: Click
     // raises the control's Click as the mouse does.
-    public class Issue3MainTests
+    public class MainWindowTests
     {
         const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Instance;
 

@@ -17,7 +17,7 @@ using Popup = ExamPoolNotify.FormMain;
 
 namespace ExamPool.Tests
 {
-    public class Issue2Tests
+    public class HelperProgramsAndLibrariesTests
     {
         const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
         static readonly string Bin = AppDomain.CurrentDomain.BaseDirectory;
@@ -28,7 +28,7 @@ namespace ExamPool.Tests
         /// </summary>
         static string Install(string url, string guid, int tries, int interval)
         {
-            string dir = Path.Combine(Path.GetTempPath(), "Issue2-" + Guid.NewGuid().ToString("N"));
+            string dir = Path.Combine(Path.GetTempPath(), "ExamPoolInstall-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(dir, "data"));
             foreach (string f in Directory.GetFiles(Bin).Where(f => !f.EndsWith(".pdb")))
                 File.Copy(f, Path.Combine(dir, Path.GetFileName(f)));

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace ExamPool.Tests
 {
-    public class Issue3DialogTests
+    public class ResultSettingAndErrorReportDialogTests
     {
         static T Find<T>(Form f, string name) where T : Control
         {

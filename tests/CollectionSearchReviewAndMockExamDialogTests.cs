@@ -7,7 +7,7 @@ using Xunit;
 
 namespace ExamPool.Tests
 {
-    public class Issue5DialogTests
+    public class CollectionSearchReviewAndMockExamDialogTests
     {
         static T Find<T>(Control f, string name) where T : Control
         {
