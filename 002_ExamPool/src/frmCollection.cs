@@ -59,34 +59,41 @@ namespace ExamPool
         }
 
         /// <summary>
-        /// Shows page curpage of the chosen subject's favourites; a page past the last shows the last.
+        /// Shows page curpage of the chosen subject's favourites.
         /// </summary>
         private void LoadPage()
         {
             lvExam.Items.Clear();
-            int count = 0;
             if (lbSubject.SelectedItem != null)
-            {
-                string whr = "isfav='TRUE' and sbjid=" + ((DataItem)lbSubject.SelectedItem).value;
-                DataTable dt = SQLiteService.CollectionPaging(curpage, PageSize, whr, "alltestid", out count);
-                pagecount = Math.Max(1, (count + PageSize - 1) / PageSize);
-                if (curpage > pagecount)
-                {
-                    curpage = pagecount;
-                    dt = SQLiteService.CollectionPaging(curpage, PageSize, whr, "alltestid", out count);
-                }
-                foreach (DataRow row in dt.Rows)
-                {
-                    ListViewItem li = new ListViewItem(new string[] { row["title"].ToString(), row["style"].ToString() });
-                    li.Tag = row;
-                    lvExam.Items.Add(li);
-                }
-            }
+                pagecount = ListPage(lvExam, SQLiteService.CollectionPaging, "isfav='TRUE' and sbjid=" + ((DataItem)lbSubject.SelectedItem).value, ref curpage);
             else
-            {
                 curpage = pagecount = 1;
-            }
             lblPage.Text = "第 " + curpage + "/" + pagecount + " 页";
+        }
+
+        internal delegate DataTable Paging(int curpage, int pagesize, string whr, string ord, out int count);
+
+        /// <summary>
+        /// Lists in lv page curpage of the questions that paging finds for whr, a page past the last
+        /// showing the last, and returns the page count. frmProblemSearch lists its hits the same way.
+        /// </summary>
+        internal static int ListPage(ListView lv, Paging paging, string whr, ref int curpage)
+        {
+            int count;
+            DataTable dt = paging(curpage, PageSize, whr, "alltestid", out count);
+            int pagecount = Math.Max(1, (count + PageSize - 1) / PageSize);
+            if (curpage > pagecount)
+            {
+                curpage = pagecount;
+                dt = paging(curpage, PageSize, whr, "alltestid", out count);
+            }
+            foreach (DataRow row in dt.Rows)
+            {
+                ListViewItem li = new ListViewItem(new string[] { row["title"].ToString(), row["style"].ToString() });
+                li.Tag = row;
+                lv.Items.Add(li);
+            }
+            return pagecount;
         }
 
         private void GoPage(int page)
@@ -121,19 +128,22 @@ namespace ExamPool
             GoPage(pagecount);
         }
 
-        private DataRow SelectedRow()
+        /// <summary>
+        /// The chosen question's row, or null after asking the user to choose one.
+        /// </summary>
+        internal static DataRow SelectedRow(ListView lv)
         {
-            if (lvExam.SelectedItems.Count == 0)
+            if (lv.SelectedItems.Count == 0)
             {
                 MessageBox.Show("请先选择一道试题", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return null;
             }
-            return (DataRow)lvExam.SelectedItems[0].Tag;
+            return (DataRow)lv.SelectedItems[0].Tag;
         }
 
         private void btnOpen_Click(object sender, EventArgs e)
         {
-            DataRow row = SelectedRow();
+            DataRow row = SelectedRow(lvExam);
             if (row == null)
                 return;
             OpenQuestion(main, row);
@@ -154,7 +164,7 @@ namespace ExamPool
 
         private void btnRemove_Click(object sender, EventArgs e)
         {
-            DataRow row = SelectedRow();
+            DataRow row = SelectedRow(lvExam);
             if (row == null)
                 return;
             SQLiteService.CancelCollect(Convert.ToInt32(row["alltestid"]));

@@ -14,7 +14,6 @@ namespace ExamPool
     /// </summary>
     public class frmProblemSearch : Form
     {
-        private const int PageSize = 10;
         private FormMain main;
         private string keyword = "";
         private int curpage = 1;
@@ -37,13 +36,7 @@ namespace ExamPool
         {
             InitializeComponent();
             this.main = main;
-            foreach (DataRow row in SQLiteService.GetAllSubjects("").Rows)
-            {
-                DataItem item = new DataItem();
-                item.value = row["sbjid"].ToString();
-                item.text = row["subject"].ToString();
-                clbSubject.Items.Add(item);
-            }
+            AddSubjects(clbSubject, SQLiteService.GetAllSubjects(""));
             LoadPage();
         }
 
@@ -55,17 +48,8 @@ namespace ExamPool
                 return;
             }
             keyword = txtKeyword.Text.Trim();
-            List<string> ids = new List<string>();
-            foreach (DataItem item in clbSubject.CheckedItems)
-                ids.Add(item.value);
             lbSubject.Items.Clear();
-            foreach (DataRow row in SQLiteService.GetSearchedSubject(keyword, string.Join(",", ids.ToArray())).Rows)
-            {
-                DataItem item = new DataItem();
-                item.value = row["sbjid"].ToString();
-                item.text = row["subject"].ToString();
-                lbSubject.Items.Add(item);
-            }
+            AddSubjects(lbSubject, SQLiteService.GetSearchedSubject(keyword, CheckedSubjects(clbSubject)));
             if (lbSubject.Items.Count > 0)
                 lbSubject.SelectedIndex = 0;
             else
@@ -73,33 +57,40 @@ namespace ExamPool
         }
 
         /// <summary>
-        /// Shows page curpage of the chosen subject's hits; a page past the last shows the last.
+        /// Adds the subjects' rows (sbjid, subject) to lb. frmSimuExam lists its subjects the same way.
+        /// </summary>
+        internal static void AddSubjects(ListBox lb, DataTable subjects)
+        {
+            foreach (DataRow row in subjects.Rows)
+            {
+                DataItem item = new DataItem();
+                item.value = row["sbjid"].ToString();
+                item.text = row["subject"].ToString();
+                lb.Items.Add(item);
+            }
+        }
+
+        /// <summary>
+        /// The checked subjects' ids, comma separated; "" when none is checked.
+        /// </summary>
+        internal static string CheckedSubjects(CheckedListBox clb)
+        {
+            List<string> ids = new List<string>();
+            foreach (DataItem item in clb.CheckedItems)
+                ids.Add(item.value);
+            return string.Join(",", ids.ToArray());
+        }
+
+        /// <summary>
+        /// Shows page curpage of the chosen subject's hits.
         /// </summary>
         private void LoadPage()
         {
             lvExam.Items.Clear();
-            int count = 0;
             if (lbSubject.SelectedItem != null)
-            {
-                string whr = "title like '%" + keyword.Replace("'", "''") + "%' and sbjid=" + ((DataItem)lbSubject.SelectedItem).value;
-                DataTable dt = SQLiteService.SearchedExamPaging(curpage, PageSize, whr, "alltestid", out count);
-                pagecount = Math.Max(1, (count + PageSize - 1) / PageSize);
-                if (curpage > pagecount)
-                {
-                    curpage = pagecount;
-                    dt = SQLiteService.SearchedExamPaging(curpage, PageSize, whr, "alltestid", out count);
-                }
-                foreach (DataRow row in dt.Rows)
-                {
-                    ListViewItem li = new ListViewItem(new string[] { row["title"].ToString(), row["style"].ToString() });
-                    li.Tag = row;
-                    lvExam.Items.Add(li);
-                }
-            }
+                pagecount = frmCollection.ListPage(lvExam, SQLiteService.SearchedExamPaging, "title like '%" + keyword.Replace("'", "''") + "%' and sbjid=" + ((DataItem)lbSubject.SelectedItem).value, ref curpage);
             else
-            {
                 curpage = pagecount = 1;
-            }
             lblPage.Text = "第 " + curpage + "/" + pagecount + " 页";
         }
 
@@ -137,12 +128,10 @@ namespace ExamPool
 
         private void btnOpen_Click(object sender, EventArgs e)
         {
-            if (lvExam.SelectedItems.Count == 0)
-            {
-                MessageBox.Show("请先选择一道试题", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            DataRow row = frmCollection.SelectedRow(lvExam);
+            if (row == null)
                 return;
-            }
-            frmCollection.OpenQuestion(main, (DataRow)lvExam.SelectedItems[0].Tag);
+            frmCollection.OpenQuestion(main, row);
             this.Close();
         }
 

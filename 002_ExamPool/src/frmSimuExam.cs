@@ -26,13 +26,7 @@ namespace ExamPool
         {
             InitializeComponent();
             this.main = main;
-            foreach (DataRow row in SQLiteService.GetAllSubjects("").Rows)
-            {
-                DataItem item = new DataItem();
-                item.value = row["sbjid"].ToString();
-                item.text = row["subject"].ToString();
-                clbSubject.Items.Add(item);
-            }
+            frmProblemSearch.AddSubjects(clbSubject, SQLiteService.GetAllSubjects(""));
             int top = 4;
             foreach (DataRow row in SQLiteService.GetAllStyles().Rows)
             {
@@ -53,10 +47,8 @@ namespace ExamPool
 
         private void btnStart_Click(object sender, EventArgs e)
         {
-            List<string> ids = new List<string>();
-            foreach (DataItem item in clbSubject.CheckedItems)
-                ids.Add(item.value);
-            if (ids.Count == 0)
+            string ids = frmProblemSearch.CheckedSubjects(clbSubject);
+            if (ids == "")
             {
                 MessageBox.Show("请选择考试科目", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
@@ -79,7 +71,7 @@ namespace ExamPool
                 MessageBox.Show("请设置各题型的题数", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
             }
-            main.SimulateExam(list, "sbjid in (" + string.Join(",", ids.ToArray()) + ")");
+            main.SimulateExam(list, "sbjid in (" + ids + ")");
             this.Close();
         }
 
