@@ -9,11 +9,6 @@ namespace ExamPool.Tests
 {
     public class CollectionSearchReviewAndMockExamDialogTests
     {
-        static T Find<T>(Control f, string name) where T : Control
-        {
-            return (T)f.Controls.Find(name, true)[0];
-        }
-
         /// <summary>A main window on a fresh bank, its chapter tree loaded; sql prepares the bank.</summary>
         static FormMain Main(string sql)
         {
@@ -27,23 +22,23 @@ namespace ExamPool.Tests
 
         static string SelectedChapter(FormMain main)
         {
-            TreeNode n = Find<TreeView>(main, "tvleft").SelectedNode;
+            TreeNode n = Ui.Find<TreeView>(main, "tvleft").SelectedNode;
             return n == null ? null : n.Tag.ToString();
         }
 
         static void Click(Form f, string name)
         {
-            Find<Button>(f, name).PerformClick();
+            Ui.Find<Button>(f, name).PerformClick();
         }
 
         static string Page(Form f)
         {
-            return Find<Label>(f, "lblPage").Text;
+            return Ui.Find<Label>(f, "lblPage").Text;
         }
 
         static int Rows(Form f, string name)
         {
-            return Find<ListView>(f, name).Items.Count;
+            return Ui.Find<ListView>(f, name).Items.Count;
         }
 
         [Fact]
@@ -52,13 +47,13 @@ namespace ExamPool.Tests
             FormMain main = Main("update alltest set isfav='TRUE'");
             frmCollection f = new frmCollection(main);
             f.Show();
-            Assert.Equal("药学专业知识（一） (15)", Find<ListBox>(f, "lbSubject").Items[0].ToString());
+            Assert.Equal("药学专业知识（一） (15)", Ui.Find<ListBox>(f, "lbSubject").Items[0].ToString());
             Assert.Equal(10, Rows(f, "lvExam"));
             Assert.Equal("第 1/2 页", Page(f));
             Click(f, "btnNext");
             Assert.Equal(5, Rows(f, "lvExam"));
             Assert.Equal("第 2/2 页", Page(f));
-            Assert.Equal("综合分析选择题", Find<ListView>(f, "lvExam").Items[0].SubItems[1].Text);
+            Assert.Equal("综合分析选择题", Ui.Find<ListView>(f, "lvExam").Items[0].SubItems[1].Text);
         }
 
         [Fact]
@@ -67,14 +62,14 @@ namespace ExamPool.Tests
             FormMain main = Main("update alltest set isfav='TRUE' where alltestid in (1,9)");
             frmCollection f = new frmCollection(main);
             f.Show();
-            Find<ListView>(f, "lvExam").Items[0].Selected = true;
+            Ui.Find<ListView>(f, "lvExam").Items[0].Selected = true;
             Click(f, "btnRemove");
             Assert.Equal(1, Rows(f, "lvExam"));
-            Assert.Equal("药学专业知识（一） (1)", Find<ListBox>(f, "lbSubject").Items[0].ToString());
+            Assert.Equal("药学专业知识（一） (1)", Ui.Find<ListBox>(f, "lbSubject").Items[0].ToString());
             Assert.Equal(0, SQLiteService.RecordCount("alltest", "isfav='TRUE' and alltestid=1"));
-            Find<ListView>(f, "lvExam").Items[0].Selected = true;
+            Ui.Find<ListView>(f, "lvExam").Items[0].Selected = true;
             Click(f, "btnRemove");
-            Assert.Equal(0, Find<ListBox>(f, "lbSubject").Items.Count);
+            Assert.Equal(0, Ui.Find<ListBox>(f, "lbSubject").Items.Count);
             Assert.Equal("第 1/1 页", Page(f));
         }
 
@@ -84,7 +79,7 @@ namespace ExamPool.Tests
             FormMain main = Main("update alltest set isfav='TRUE' where alltestid=9");
             frmCollection f = new frmCollection(main);
             f.Show();
-            Find<ListView>(f, "lvExam").Items[0].Selected = true;
+            Ui.Find<ListView>(f, "lvExam").Items[0].Selected = true;
             Click(f, "btnOpen");
             Assert.Equal("2", SelectedChapter(main));
             Assert.True(f.IsDisposed);
@@ -95,7 +90,7 @@ namespace ExamPool.Tests
         {
             frmProblemSearch f = new frmProblemSearch(Main(null));
             f.Show();
-            Find<TextBox>(f, "txtKeyword").Text = "  ";
+            Ui.Find<TextBox>(f, "txtKeyword").Text = "  ";
             Assert.Equal(new[] { "MessageBoxForm: 请输入要查找的关键字" }, Ui.Answer(() => Click(f, "btnSearch"), DialogResult.OK));
         }
 
@@ -105,21 +100,21 @@ namespace ExamPool.Tests
             FormMain main = Main("insert into subject values(2,'药学专业知识（二）',2,'TRUE')");
             frmProblemSearch f = new frmProblemSearch(main);
             f.Show();
-            CheckedListBox subjects = Find<CheckedListBox>(f, "clbSubject");
-            Find<TextBox>(f, "txtKeyword").Text = "对乙酰氨基酚";
+            CheckedListBox subjects = Ui.Find<CheckedListBox>(f, "clbSubject");
+            Ui.Find<TextBox>(f, "txtKeyword").Text = "对乙酰氨基酚";
             subjects.SetItemChecked(1, true);
             Click(f, "btnSearch");
-            Assert.Equal(0, Find<ListBox>(f, "lbSubject").Items.Count);
+            Assert.Equal(0, Ui.Find<ListBox>(f, "lbSubject").Items.Count);
             subjects.SetItemChecked(0, true);
             Click(f, "btnSearch");
-            Assert.Equal("药学专业知识（一）", Find<ListBox>(f, "lbSubject").Items[0].ToString());
+            Assert.Equal("药学专业知识（一）", Ui.Find<ListBox>(f, "lbSubject").Items[0].ToString());
             Assert.Equal(2, Rows(f, "lvExam"));
-            Find<TextBox>(f, "txtKeyword").Text = "x'y";
+            Ui.Find<TextBox>(f, "txtKeyword").Text = "x'y";
             Click(f, "btnSearch");
             Assert.Equal(0, Rows(f, "lvExam"));
-            Find<TextBox>(f, "txtKeyword").Text = "对乙酰氨基酚";
+            Ui.Find<TextBox>(f, "txtKeyword").Text = "对乙酰氨基酚";
             Click(f, "btnSearch");
-            Find<ListView>(f, "lvExam").Items[0].Selected = true;
+            Ui.Find<ListView>(f, "lvExam").Items[0].Selected = true;
             Click(f, "btnOpen");
             Assert.Equal("2", SelectedChapter(main));
             Assert.True(f.IsDisposed);
@@ -133,7 +128,7 @@ namespace ExamPool.Tests
                 HistoryService.AddHistory(new History { Caption = "第" + cptid + "章练习", TestNum = 8, RightTestNum = 5, Cptid = cptid, TestKind = 1, Score = 10, UserScore = 6, ReplyStartTime = DateTime.Now, ReplyEndTime = DateTime.Now, OldHistoryID = -1, ReplyDate = new DateTime(2024, 1, cptid == 1 ? 2 : 1, 9, 0, 0) });
             frmReview f = new frmReview(main);
             f.Show();
-            ListView lv = Find<ListView>(f, "lvHistory");
+            ListView lv = Ui.Find<ListView>(f, "lvHistory");
             Assert.Equal(new[] { "第1章练习", "8", "5", "6", "2024-01-02 09:00" }, new[] { 0, 1, 2, 3, 4 }.Select(i => lv.Items[0].SubItems[i].Text));
             Assert.Equal("第2章练习", lv.Items[1].Text);
             lv.Items[1].Selected = true;
@@ -148,9 +143,9 @@ namespace ExamPool.Tests
             FormMain main = Main(null);
             frmSimuExam f = new frmSimuExam(main);
             f.Show();
-            Find<NumericUpDown>(f, "num1").Value = 1;
+            Ui.Find<NumericUpDown>(f, "num1").Value = 1;
             Assert.Equal(new[] { "MessageBoxForm: 请选择考试科目" }, Ui.Answer(() => Click(f, "btnStart"), DialogResult.OK));
-            Assert.NotEqual(0, Find<SplitContainer>(main, "splitContainer").Panel1MinSize);
+            Assert.NotEqual(0, Ui.Find<SplitContainer>(main, "splitContainer").Panel1MinSize);
         }
 
         [Fact]
@@ -159,9 +154,9 @@ namespace ExamPool.Tests
             FormMain main = Main(null);
             frmSimuExam f = new frmSimuExam(main);
             f.Show();
-            Find<CheckedListBox>(f, "clbSubject").SetItemChecked(0, true);
+            Ui.Find<CheckedListBox>(f, "clbSubject").SetItemChecked(0, true);
             Assert.Equal(new[] { "MessageBoxForm: 请设置各题型的题数" }, Ui.Answer(() => Click(f, "btnStart"), DialogResult.OK));
-            Assert.NotEqual(0, Find<SplitContainer>(main, "splitContainer").Panel1MinSize);
+            Assert.NotEqual(0, Ui.Find<SplitContainer>(main, "splitContainer").Panel1MinSize);
         }
 
         [Fact]
@@ -170,11 +165,11 @@ namespace ExamPool.Tests
             FormMain main = Main(null);
             frmSimuExam f = new frmSimuExam(main);
             f.Show();
-            Assert.Equal(7, Find<Panel>(f, "pnlCount").Controls.Count / 2);
-            Find<CheckedListBox>(f, "clbSubject").SetItemChecked(0, true);
-            Find<NumericUpDown>(f, "num1").Value = 2;
+            Assert.Equal(7, Ui.Find<Panel>(f, "pnlCount").Controls.Count / 2);
+            Ui.Find<CheckedListBox>(f, "clbSubject").SetItemChecked(0, true);
+            Ui.Find<NumericUpDown>(f, "num1").Value = 2;
             Click(f, "btnStart");
-            Assert.Equal(0, Find<SplitContainer>(main, "splitContainer").Panel1MinSize);
+            Assert.Equal(0, Ui.Find<SplitContainer>(main, "splitContainer").Panel1MinSize);
             Assert.True(f.IsDisposed);
         }
 
@@ -194,7 +189,7 @@ namespace ExamPool.Tests
             Click(f, "btnLast");
             for (int i = 0; i < 5; i++)
             {
-                Find<ListView>(f, "lvExam").Items[0].Selected = true;
+                Ui.Find<ListView>(f, "lvExam").Items[0].Selected = true;
                 Click(f, "btnRemove");
             }
             Assert.Equal("第 1/1 页", Page(f));
@@ -208,7 +203,7 @@ namespace ExamPool.Tests
                 + "insert into alltest(alltestid,sbjid,cptid,styleid,tablename,tableid,orderid) values(20,1,1,1,'atest',10,20),(21,1,1,1,'atest',11,21)");
             frmProblemSearch f = new frmProblemSearch(main);
             f.Show();
-            Find<TextBox>(f, "txtKeyword").Text = "药";
+            Ui.Find<TextBox>(f, "txtKeyword").Text = "药";
             Click(f, "btnSearch");
             Assert.Equal("第 1/2 页", Page(f));
             Assert.Equal(10, Rows(f, "lvExam"));

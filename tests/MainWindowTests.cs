@@ -28,12 +28,10 @@ namespace ExamPool.Tests
             return main;
         }
 
-        static T Find<T>(Control f, string name) where T : Control { return (T)f.Controls.Find(name, true)[0]; }
-
         // An XCustomButton's click lands on its picture.
         static List<string> Click(FormMain main, string name)
         {
-            Control c = Find<Control>(main, name);
+            Control c = Ui.Find<Control>(main, name);
             if (c is ExamPool.Common.Controls.XCustomButton)
                 c = c.Controls[0];
             return Ui.Answer(() => typeof(Control).GetMethod("OnClick", Any).Invoke(c, new object[] { EventArgs.Empty }), DialogResult.No);
@@ -42,7 +40,7 @@ namespace ExamPool.Tests
         // The tree as on screen: with a handle, selecting a node raises AfterSelect.
         static TreeView Tree(FormMain main)
         {
-            TreeView tv = Find<TreeView>(main, "tvleft");
+            TreeView tv = Ui.Find<TreeView>(main, "tvleft");
             Assert.NotEqual(IntPtr.Zero, tv.Handle);
             return tv;
         }
@@ -83,7 +81,7 @@ namespace ExamPool.Tests
             Assert.Equal("版权所有 © 示例教育", Label(main, "labelCopyright"));
             Assert.Equal("题库共有试题 19 道", Label(main, "labelRemain"));
             Assert.Equal("距离考试还有 0 天", Label(main, "labelExamDate"));
-            TreeView tv = Find<TreeView>(main, "tvleft");
+            TreeView tv = Ui.Find<TreeView>(main, "tvleft");
             TreeNode source = Assert.Single(tv.Nodes.Cast<TreeNode>());
             Assert.Equal("执业药师考试题库", source.Text);
             Assert.Equal("药学专业知识（一）", Assert.Single(source.Nodes.Cast<TreeNode>()).Text);
@@ -145,14 +143,14 @@ namespace ExamPool.Tests
         public void SimulateExamCollapsesLeftPaneAndTikuPutsItBack()
         {
             FormMain main = Main(null);
-            SplitContainer split = Find<SplitContainer>(main, "splitContainer");
+            SplitContainer split = Ui.Find<SplitContainer>(main, "splitContainer");
             main.SimulateExam(new List<DataItem> { new DataItem { value = "1", text = "2" }, new DataItem { value = "4", text = "1" } }, "sbjid in (1)");
             Assert.Equal(0, split.Panel1MinSize);
             Assert.Equal(0, split.SplitterDistance);
             Assert.Empty(Click(main, "tiku"));
             Assert.Equal(180, split.Panel1MinSize);
             Assert.Equal(180, split.SplitterDistance);
-            Assert.Equal("1", Find<TreeView>(main, "tvleft").Tag);
+            Assert.Equal("1", Ui.Find<TreeView>(main, "tvleft").Tag);
         }
 
         [Fact]
@@ -189,7 +187,7 @@ namespace ExamPool.Tests
         public void FullScreenHidesChromeAndComesBack()
         {
             FormMain main = Main(null);
-            SplitContainer split = Find<SplitContainer>(main, "splitContainer");
+            SplitContainer split = Ui.Find<SplitContainer>(main, "splitContainer");
             int top = split.Top;
             Click(main, "quanp");
             Assert.Equal(FormWindowState.Maximized, main.WindowState);
@@ -205,8 +203,8 @@ namespace ExamPool.Tests
         public void ExpandBarAndAnswerPanelTriggerFoldAndUnfold()
         {
             FormMain main = Main(null);
-            Panel bottom = Find<Panel>(main, "panelLeftBottom"), bar = Find<Panel>(main, "panelActionsBar"), exam = Find<Panel>(main, "panelExamDialog");
-            int row = Find<Panel>(main, "panelActions").Controls[0].Height, trigger = Find<Control>(main, "floatTrigger").Height, button = Find<Control>(main, "tij").Height;
+            Panel bottom = Ui.Find<Panel>(main, "panelLeftBottom"), bar = Ui.Find<Panel>(main, "panelActionsBar"), exam = Ui.Find<Panel>(main, "panelExamDialog");
+            int row = Ui.Find<Panel>(main, "panelActions").Controls[0].Height, trigger = Ui.Find<Control>(main, "floatTrigger").Height, button = Ui.Find<Control>(main, "tij").Height;
             Assert.Equal(bar.Height, bottom.Height);
             Click(main, "expand");
             Assert.Equal(bar.Height + row, bottom.Height);

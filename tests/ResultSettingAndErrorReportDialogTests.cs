@@ -12,11 +12,6 @@ namespace ExamPool.Tests
 {
     public class ResultSettingAndErrorReportDialogTests
     {
-        static T Find<T>(Form f, string name) where T : Control
-        {
-            return (T)f.Controls.Find(name, true)[0];
-        }
-
         static void Add(int alltestid, string right)
         {
             ReportErrorService.AddReportError(new ReportError { AllTestID = alltestid, Answer = "A", RightAnswer = right, OtherError = "", IsReport = true, OtherExtra = "x" });
@@ -29,8 +24,8 @@ namespace ExamPool.Tests
                 new[] { "1", "最佳选择题", "10", "7", "10", "7", "70" },
                 new[] { "6", "填空题", "3", "0", "6", "0", "0" } });
             f.Show();
-            Assert.Equal(2, Find<ListView>(f, "lvResult").Items.Count);
-            Assert.Equal("合计：共 13 题，答对 7 题，总分 16，得分 7，正确率 53.85%", Find<Label>(f, "lblTotal").Text);
+            Assert.Equal(2, Ui.Find<ListView>(f, "lvResult").Items.Count);
+            Assert.Equal("合计：共 13 题，答对 7 题，总分 16，得分 7，正确率 53.85%", Ui.Find<Label>(f, "lblTotal").Text);
             Assert.EndsWith("正确率 0%", new frmTestResult(new List<string[]>()).Controls.Find("lblTotal", true)[0].Text);
         }
 
@@ -41,12 +36,12 @@ namespace ExamPool.Tests
             var main = new FormMain();
             var f = new frmDateTimeSetting(main);
             f.Show();
-            Find<DateTimePicker>(f, "dtpExamDate").Value = DateTime.Today.AddDays(30);
-            Find<Button>(f, "btnOK").PerformClick();
+            Ui.Find<DateTimePicker>(f, "dtpExamDate").Value = DateTime.Today.AddDays(30);
+            Ui.Find<Button>(f, "btnOK").PerformClick();
             Assert.Equal(DateTime.Today.AddDays(30).ToShortDateString(), SQLiteService.GetUserSetting()["examdate"]);
             var label = (Label)typeof(FormMain).GetField("labelExamDate", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
             Assert.Equal("距离考试还有 30 天", label.Text);
-            Assert.Equal(DateTime.Today.AddDays(30), Find<DateTimePicker>(new frmDateTimeSetting(main), "dtpExamDate").Value.Date);
+            Assert.Equal(DateTime.Today.AddDays(30), Ui.Find<DateTimePicker>(new frmDateTimeSetting(main), "dtpExamDate").Value.Date);
         }
 
         [Fact]
@@ -55,8 +50,8 @@ namespace ExamPool.Tests
             TestBank.Fresh();
             var f = new frmErrorReport("5");
             f.Show();
-            Find<TextBox>(f, "txtRightAnswer").Text = "B";
-            var seen = Ui.Answer(() => Find<Button>(f, "btnSave").PerformClick(), DialogResult.OK);
+            Ui.Find<TextBox>(f, "txtRightAnswer").Text = "B";
+            var seen = Ui.Answer(() => Ui.Find<Button>(f, "btnSave").PerformClick(), DialogResult.OK);
             Assert.Equal(new[] { "MessageBoxForm: 感谢您的反馈！" }, seen);
             DataRow row = SQLiteService.GetAllErrorReport("1=1").Rows[0];
             Assert.Equal(5L, row["AllTestID"]);
@@ -69,8 +64,8 @@ namespace ExamPool.Tests
             TestBank.Fresh();
             var f = new frmErrorReport("5");
             f.Show();
-            Find<TextBox>(f, "txtOtherError").Text = "  ";
-            var seen = Ui.Answer(() => Find<Button>(f, "btnSave").PerformClick(), DialogResult.OK);
+            Ui.Find<TextBox>(f, "txtOtherError").Text = "  ";
+            var seen = Ui.Answer(() => Ui.Find<Button>(f, "btnSave").PerformClick(), DialogResult.OK);
             Assert.Equal(new[] { "MessageBoxForm: 请填写正确答案或其他错误" }, seen);
             Assert.Equal(0, SQLiteService.GetAllErrorReport("1=1").Rows.Count);
         }
@@ -83,12 +78,12 @@ namespace ExamPool.Tests
             Add(4, "D");
             var f = new frmError();
             f.Show();
-            ListView lv = Find<ListView>(f, "lvError");
+            ListView lv = Ui.Find<ListView>(f, "lvError");
             Assert.Equal(2, lv.Items.Count);
             lv.Items[1].Selected = true;
-            Assert.Equal("D", Find<TextBox>(f, "txtRightAnswer").Text);
-            Find<TextBox>(f, "txtRightAnswer").Text = "E";
-            Find<Button>(f, "btnSave").PerformClick();
+            Assert.Equal("D", Ui.Find<TextBox>(f, "txtRightAnswer").Text);
+            Ui.Find<TextBox>(f, "txtRightAnswer").Text = "E";
+            Ui.Find<Button>(f, "btnSave").PerformClick();
             DataRow row = SQLiteService.GetAllErrorReport("AllTestID=4").Rows[0];
             Assert.Equal("E", row["RightAnswer"]);
             Assert.Equal("A", row["Answer"]);
@@ -104,9 +99,9 @@ namespace ExamPool.Tests
             Add(4, "D");
             var f = new frmError();
             f.Show();
-            ListView lv = Find<ListView>(f, "lvError");
+            ListView lv = Ui.Find<ListView>(f, "lvError");
             lv.Items[0].Selected = true;
-            var seen = Ui.Answer(() => Find<Button>(f, "btnDelete").PerformClick(), DialogResult.Yes);
+            var seen = Ui.Answer(() => Ui.Find<Button>(f, "btnDelete").PerformClick(), DialogResult.Yes);
             Assert.Equal(new[] { "MessageBoxForm: 确定要删除这条纠错记录吗？" }, seen);
             Assert.Equal("4", ((ListViewItem)Assert.Single(lv.Items)).SubItems[1].Text);
         }
@@ -117,12 +112,12 @@ namespace ExamPool.Tests
             TestBank.Fresh();
             var f = new frmUserSetting();
             f.Show();
-            CheckBox print = Find<CheckBox>(f, "chkShowPrint"), copy = Find<CheckBox>(f, "chkExamCopy");
+            CheckBox print = Ui.Find<CheckBox>(f, "chkShowPrint"), copy = Ui.Find<CheckBox>(f, "chkExamCopy");
             Assert.True(print.Checked);
             Assert.False(copy.Checked);
             print.Checked = false;
             copy.Checked = true;
-            Find<Button>(f, "btnSave").PerformClick();
+            Ui.Find<Button>(f, "btnSave").PerformClick();
             Assert.False(AppSetting.ShowPrint);
             Assert.True(AppSetting.ExamCopy);
         }

@@ -27,6 +27,12 @@ namespace ExamPool.Tests
 
     static class Ui
     {
+        /// <summary>The control named name anywhere inside f.</summary>
+        public static T Find<T>(Control f, string name) where T : Control
+        {
+            return (T)f.Controls.Find(name, true)[0];
+        }
+
         /// <summary>
         /// Runs action; each modal form or message box that opens meanwhile is recorded as
         /// "TypeName: text" (a message box's text is its message) and answered with answer.
