@@ -96,6 +96,26 @@ namespace ExamPool.Tests
                     Directory.Delete(dir, true);
                 }
             }
+            // The ticks after a "1" still reach the server while the check is pending, and a check
+            // slower than the remaining tries is waited for.
+            using (SlowCheckServer server = new SlowCheckServer(1500))
+            {
+                string dir = Install(server.Url, "SAMPLE-GUID", 3, 100);
+                try
+                {
+                    Assert.True(RunListener(dir, 30000));
+                    Assert.Equal(4, Count(server.Log, "mode=tick"));
+                    for (int i = 0; i < 200 && !server.Log.Contains("mode=getbyuser"); i++)
+                        Thread.Sleep(100);
+                    Assert.Contains("mode=getbyuser", server.Log);
+                }
+                finally
+                {
+                    foreach (Process p in Running(Path.Combine(dir, "ExamPoolNotify.exe")))
+                        p.Kill();
+                    Directory.Delete(dir, true);
+                }
+            }
         }
 
         [Fact]
@@ -149,19 +169,25 @@ namespace ExamPool.Tests
                 Assert.Equal(new object[] { 0, link.Text.Length, "http://127.0.0.1:18080/" }, new[] { l.Start, l.Length, l.LinkData });
                 Assert.True(Field<System.Windows.Forms.Timer>(f, "timerDisplay").Enabled);
                 f.Close();
-                foreach (string guid in new[] { "SAMPLE-GUID", "-1" })
-                {
-                    SQLiteService.ExecuteNonQuery("update usersetting set REG_PROGGUID='" + guid + "'");
-                    f = new Popup();
-                    f.Show();
-                    Assert.Equal("来学宝典通知", f.Controls.Find("labelCaption", true)[0].Text);
-                    Assert.Equal("linkLabelNotice", f.Controls.Find("linkLabelNotice", true)[0].Text);
-                    Assert.False(Field<System.Windows.Forms.Timer>(f, "timerDisplay").Enabled);
-                    f.Close();
-                }
+                // The notice was taken: the "0" reply closes the pop-up.
+                f = new Popup();
+                f.Show();
+                Assert.True(f.IsDisposed);
                 Assert.True(server.WaitFor("mode=getbyuser&appguid=SAMPLE-GUID -> 200 0"));
+                SQLiteService.ExecuteNonQuery("update usersetting set REG_PROGGUID='-1'");
+                f = new Popup();
+                f.Show();
+                Assert.Equal("来学宝典通知", f.Controls.Find("labelCaption", true)[0].Text);
+                Assert.Equal("linkLabelNotice", f.Controls.Find("linkLabelNotice", true)[0].Text);
+                Assert.False(Field<System.Windows.Forms.Timer>(f, "timerDisplay").Enabled);
+                f.Close();
                 Assert.Equal(2, Count(server.Log, "GET "));
             }
+            // No server answers: the pop-up closes as for "0".
+            SQLiteService.ExecuteNonQuery("update usersetting set REG_PROGGUID='SAMPLE-GUID'");
+            Popup unanswered = new Popup();
+            unanswered.Show();
+            Assert.True(unanswered.IsDisposed);
         }
 
         [Fact]

@@ -163,6 +163,11 @@ namespace ExamPool.Tests
             Assert.Equal(new[] { "药物的体内过程", "药物的剂型与给药途径" }, Leaves(tv).Select(n => n.Text));
             Assert.Equal("001001001", tv.SelectedNode.Tag);
             Assert.Equal(new[] { "frmLimitedInfo: 提示" }, Select(tv, Leaves(tv).Last()));
+            // Another window opens a chapter in type view: the type tree comes back, and its leaves open.
+            main.ExplandtvTree(2, 1);
+            Assert.Equal("题库中心", Label(main, "lblTreeCaption"));
+            Assert.IsType<FormMain.TreeItemData>(tv.SelectedNode.Tag);
+            Assert.Equal(new[] { "frmLimitedInfo: 提示" }, Select(tv, Leaves(tv).First()));
         }
 
         [Fact]

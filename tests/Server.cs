@@ -90,4 +90,60 @@ namespace ExamPool.Tests
             File.Delete(data);
         }
     }
+
+    /// <summary>
+    /// A notice server whose first tick answers "1" and later ticks "0", whose check answers "1"
+    /// only after checkMs, and whose other requests answer "0". Log holds each request's path.
+    /// </summary>
+    sealed class SlowCheckServer : IDisposable
+    {
+        private readonly HttpListener listener = new HttpListener();
+        private readonly StringBuilder log = new StringBuilder();
+        private int ticks;
+        public readonly string Url;
+
+        public SlowCheckServer(int checkMs)
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            Url = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
+            free.Stop();
+            listener.Prefixes.Add(Url);
+            listener.Start();
+            new Thread(() =>
+            {
+                while (true)
+                {
+                    HttpListenerContext c;
+                    try { c = listener.GetContext(); }
+                    catch (Exception) { return; }
+                    ThreadPool.QueueUserWorkItem(_ => Answer(c, checkMs));
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        public string Log { get { lock (log) return log.ToString(); } }
+
+        private void Answer(HttpListenerContext c, int checkMs)
+        {
+            string path = c.Request.Url.PathAndQuery;
+            lock (log) log.AppendLine(path);
+            string text = "0";
+            if (path.Contains("mode=tick") && Interlocked.Increment(ref ticks) == 1)
+                text = "1";
+            else if (path.Contains("mode=check"))
+            {
+                Thread.Sleep(checkMs);
+                text = "1";
+            }
+            byte[] data = Encoding.UTF8.GetBytes(text);
+            c.Response.OutputStream.Write(data, 0, data.Length);
+            c.Response.Close();
+        }
+
+        public void Dispose()
+        {
+            listener.Close();
+        }
+    }
 }

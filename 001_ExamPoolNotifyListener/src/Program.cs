@@ -13,6 +13,8 @@ namespace ExamPoolNotifyListener
         private static bool sent = false;
         private static int tries;
         private static int tried;
+        // Set once the check reply is handled; OpenForm waits for it before the process ends.
+        private static readonly ManualResetEvent checkDone = new ManualResetEvent(false);
         static void Main(string[] args)
         {
             System.Data.DataTable TableSetting = SQLiteService.GetData("select * from usersetting where UserSettingID=1");            
@@ -33,6 +35,9 @@ namespace ExamPoolNotifyListener
         private static void OpenForm()
         {           
             var client = new WebClient();
+            // The check has a client of its own: a WebClient takes one request at a time, and the
+            // polling below goes on while the check is pending.
+            var checker = new WebClient();
             tried = 0;
             tries = Convert.ToInt32(System.Configuration.ConfigurationManager.AppSettings.Get("tries"));
             // interval is passed to Thread.Sleep, so it is in milliseconds.
@@ -47,35 +52,40 @@ namespace ExamPoolNotifyListener
                     if(w=="1" && !sent)
                     {                        
                         var uri = new Uri(GlobalConstants.BaseURL + "Notice.ashx?mode=check&&appguid=" + guid);
-                        client.DownloadStringCompleted += WebClientDownloadStringCompleted;
-                        client.DownloadStringAsync(uri);
+                        checker.DownloadStringCompleted += WebClientDownloadStringCompleted;
+                        checker.DownloadStringAsync(uri);
                         sent = true;
                     }
                     else if(w=="0")
                     {
                         // Only a "0" reply or an exception counts toward tries; any other reply
                         // polls again without counting.
-                        ++tried;
+                        Interlocked.Increment(ref tried);
                     }
                 }
                 catch
                 {
-                    ++tried;
+                    Interlocked.Increment(ref tried);
                 }
                 Thread.Sleep(interval);
            }
+           // A check sent before the tries ran out is waited for, so its reply can still start the pop-up.
+           if (sent)
+               checkDone.WaitOne();
            client.Dispose();
+           checker.Dispose();
         }
 
         private static void WebClientDownloadStringCompleted(object sender, DownloadStringCompletedEventArgs e)
         {
             // Setting tried to tries ends the polling loop in OpenForm after its current sleep, so
             // the check reply stops polling whether or not it succeeded.
-            tried = tries;            
+            Interlocked.Exchange(ref tried, tries);
             if (e.Error == null && !e.Cancelled && e.Result.Equals("1"))
             {
                 Interop.StartProcess("ExamPoolNotify");
             }
+            checkDone.Set();
         }
 
     }

@@ -394,10 +394,14 @@ namespace ExamPool
         public void LoadData()
         {
             // Loads captions, counters and the last opened chapter from the database on Load. It
-            // expects appinfo and the user settings row to have a row each.
+            // expects appinfo and the user settings row to have a row each, and ends the program
+            // without one.
             DataTable dt = SQLiteService.GetData("select * from appinfo limit 1");
             if (dt.Rows.Count == 0)
+            {
                 Application.Exit();
+                return;
+            }
             AppSetting.CourseName = EncryptHelper.Decrypt(dt.Rows[0]["AppName"].ToString());
             AppSetting.CompanyName = EncryptHelper.Decrypt(dt.Rows[0]["author"].ToString());
             // IsGP stored as the exact text "True" gives the full-edition caption. Any other value
@@ -414,7 +418,7 @@ namespace ExamPool
             // chapter.
             ShowChapterOutline();
             DataRow row = SQLiteService.GetUserSetting();
-            if (row == null) Application.Exit();
+            if (row == null) { Application.Exit(); return; }
             // No exam date saved shows a countdown of 0.
             if (row["examdate"] == null || row["examdate"].ToString() == "")
                 labelExamDate.Text = String.Format(AppSetting.ExamDateCaption, "0");
@@ -525,17 +529,19 @@ namespace ExamPool
 
         #region 标题栏按钮
         /// <summary>
-        /// Title-bar links turn bold on hover. A new Font is created on every enter and leave.
+        /// Title-bar links turn bold on hover. The two fonts are made once and shared.
         /// </summary>
+        private static readonly Font labelTopBold = new Font("宋体", 9, FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+        private static readonly Font labelTopRegular = new Font("宋体", 9, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
         private void LabelTopMouseEnter(object sender, EventArgs e)
         {
             Label l = (Label)sender;
-            l.Font = new Font("宋体", 9, FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            l.Font = labelTopBold;
         }
         private void LabelTopMouseLeave(object sender,EventArgs e)
         {
             Label l = (Label)sender;
-            l.Font = new Font("宋体", 9, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
+            l.Font = labelTopRegular;
         }
         private void btnMin_MouseEnter(object sender, EventArgs e)
         {
@@ -1980,8 +1986,8 @@ namespace ExamPool
         #endregion
         #region -ShowContent-
         /// <summary>
-        /// The exam state is entered before the page is set, so the print and zoom buttons and the
-        /// answer panel are visible when it loads.
+        /// The exam state is entered before the page is set, so the zoom buttons, the answer panel
+        /// and, where the settings allow it, the print button are visible when it loads.
         /// </summary>
         public void ShowExam(int cptid, string title,int aid)
         {
@@ -2041,9 +2047,9 @@ namespace ExamPool
 
         /// <summary>
         /// Opens a chapter in the requested view. From the materials tree it always rebuilds the
-        /// chapter tree and shows the question-bank buttons again. Otherwise it rebuilds only when
-        /// the requested view differs from the current one. Set(3) with Clicked = true marks the
-        /// active view button; Set(0) with false marks the other.
+        /// tree in that view, hides the audio player and shows the question-bank buttons again.
+        /// Otherwise it rebuilds only when the requested view differs from the current one. Set(3)
+        /// with Clicked = true marks the active view button; Set(0) with false marks the other.
         /// </summary>
         public void ExplandtvTree(int cptid,int tLType)
         {
@@ -2060,13 +2066,17 @@ namespace ExamPool
                     if (cc.Name.ToLower() == "daan" || cc.Name.ToLower() == "chongz" || cc.Name.ToLower() == "tij" || cc.Name.ToLower() == "yuyin")
                         cc.Visible = true;
                 }
-                ShowChapterOutline();
+                if (tLType == 1)
+                    ShowTopicOutline();
+                else
+                    ShowChapterOutline();
+                StopAudio();
                 tvleft.ShowRootLines = false;
                 tvleft.ShowPlusMinus = false;
-                XCustomButton bt = GetXButton("btntx");
+                XCustomButton bt = GetXButton(tLType == 1 ? "btnzj" : "btntx");
                 bt.Set(0);
                 bt.Clicked = false;
-                bt = GetXButton("btnzj");
+                bt = GetXButton(tLType == 1 ? "btntx" : "btnzj");
                 bt.Set(3);
                 bt.Clicked = true;
                 
@@ -2290,8 +2300,8 @@ namespace ExamPool
         }
 
         /// <summary>
-        /// A material is shown in document state: print and zoom are available, the answer panel is
-        /// hidden. The Content column goes into the page as raw HTML.
+        /// A material is shown in document state: zoom and, where the settings allow it, print are
+        /// available; the answer panel is hidden. The Content column goes into the page as raw HTML.
         /// </summary>
         protected void ShowExamOutLineDetail(string infoid)
         {
@@ -3171,8 +3181,8 @@ namespace ExamPool
         #region grid状态
         /// <summary>
         /// Three display states. The player turns off print, zoom and scroll bars. The exam state
-        /// turns them on and shows the answer panel. The document state turns them on and hides the
-        /// panel.
+        /// turns them on (print only where ShowPrint is set) and shows the answer panel. The
+        /// document state does the same and hides the panel.
         /// </summary>
         private void EnterPDFState()
         {
@@ -3184,7 +3194,7 @@ namespace ExamPool
         }
         private void EnterExamState()
         {
-            this.GetXButton("dayin").Visible = true;
+            this.GetXButton("dayin").Visible = AppSetting.ShowPrint;
             this.GetXButton("suox").Visible = true;
             this.GetXButton("fangda").Visible = true;
             this.HtmlBrowser.ScrollBarsEnabled = true;
@@ -3192,7 +3202,7 @@ namespace ExamPool
         }
         private void EnterDocState()
         {
-            this.GetXButton("dayin").Visible = true;
+            this.GetXButton("dayin").Visible = AppSetting.ShowPrint;
             this.GetXButton("suox").Visible = true;
             this.GetXButton("fangda").Visible = true;
             this.HtmlBrowser.ScrollBarsEnabled = true;

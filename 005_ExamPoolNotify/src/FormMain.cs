@@ -74,9 +74,23 @@ namespace ExamPoolNotify
                 return;
             }
             wc.Encoding = Encoding.GetEncoding("UTF-8");
-            memo = wc.DownloadString(GlobalConstants.BaseURL + "Notice.ashx?mode=getbyuser&appguid=" + appguid);
+            try
+            {
+                memo = wc.DownloadString(GlobalConstants.BaseURL + "Notice.ashx?mode=getbyuser&appguid=" + appguid);
+            }
+            catch (WebException)
+            {
+                // No answer, or an error reply, is a failure as "0" is.
+                memo = "0";
+            }
+            finally
+            {
+                wc.Dispose();
+            }
             if (memo == "0")//失败
             {
+                // Nothing to show: the pop-up closes.
+                this.Close();
                 return;
             }
             var obj = JObject.Parse(memo);
