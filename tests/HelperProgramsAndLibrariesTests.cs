@@ -43,6 +43,22 @@ namespace ExamPool.Tests
             return dir;
         }
 
+        /// <summary>Runs run on an Install, then ends the pop-ups started from it and deletes it.</summary>
+        static void Installed(string url, string guid, int tries, int interval, Action<string> run)
+        {
+            string dir = Install(url, guid, tries, interval);
+            try
+            {
+                run(dir);
+            }
+            finally
+            {
+                foreach (Process p in Running(Path.Combine(dir, "ExamPoolNotify.exe")))
+                    p.Kill();
+                Directory.Delete(dir, true);
+            }
+        }
+
         /// <summary>Runs EPNL as its user does, from dir; true when it ended within ms.</summary>
         static bool RunListener(string dir, int ms)
         {
@@ -76,9 +92,7 @@ namespace ExamPool.Tests
         public void ListenerStartsPopupForWaitingNoticeAndStopsPolling()
         {
             using (StandInServer server = new StandInServer())
-            {
-                string dir = Install(server.Url, "SAMPLE-GUID", 1000, 200);
-                try
+                Installed(server.Url, "SAMPLE-GUID", 1000, 200, dir =>
                 {
                     Assert.True(RunListener(dir, 30000));
                     Assert.True(server.WaitFor("mode=getbyuser"));
@@ -88,43 +102,23 @@ namespace ExamPool.Tests
                     Assert.Contains("GET /Notice.ashx?mode=getbyuser&appguid=SAMPLE-GUID -> 200 {\"title\"", log);
                     Assert.True(log.IndexOf("mode=tick") < log.IndexOf("mode=check") && log.IndexOf("mode=check") < log.IndexOf("mode=getbyuser"));
                     Assert.Equal(1, Count(log, "mode=check"));
-                }
-                finally
-                {
-                    foreach (Process p in Running(Path.Combine(dir, "ExamPoolNotify.exe")))
-                        p.Kill();
-                    Directory.Delete(dir, true);
-                }
-            }
+                });
             // The ticks after a "1" still reach the server while the check is pending, and a check
             // slower than the remaining tries is waited for.
             using (SlowCheckServer server = new SlowCheckServer(1500))
-            {
-                string dir = Install(server.Url, "SAMPLE-GUID", 3, 100);
-                try
+                Installed(server.Url, "SAMPLE-GUID", 3, 100, dir =>
                 {
                     Assert.True(RunListener(dir, 30000));
                     Assert.Equal(4, Count(server.Log, "mode=tick"));
-                    for (int i = 0; i < 200 && !server.Log.Contains("mode=getbyuser"); i++)
-                        Thread.Sleep(100);
-                    Assert.Contains("mode=getbyuser", server.Log);
-                }
-                finally
-                {
-                    foreach (Process p in Running(Path.Combine(dir, "ExamPoolNotify.exe")))
-                        p.Kill();
-                    Directory.Delete(dir, true);
-                }
-            }
+                    Assert.True(server.WaitFor("mode=getbyuser"));
+                });
         }
 
         [Fact]
         public void ListenerEndsWithoutGuidAndAfterItsTries()
         {
             using (StandInServer server = new StandInServer())
-            {
-                string dir = Install(server.Url, "-1", 3, 300);
-                try
+                Installed(server.Url, "-1", 3, 300, dir =>
                 {
                     Assert.True(RunListener(dir, 15000));
                     Assert.DoesNotContain("Notice.ashx", server.Log);
@@ -132,12 +126,7 @@ namespace ExamPool.Tests
                     Assert.True(RunListener(dir, 3 * 300 + 15000));
                     Assert.Equal(3, Count(server.Log, "GET /Notice.ashx?mode=tick&&appguid=OTHER-GUID -> 200 0"));
                     Assert.Equal(3, Count(server.Log, "GET "));
-                }
-                finally
-                {
-                    Directory.Delete(dir, true);
-                }
-            }
+                });
         }
 
         static T Field<T>(Popup f, string name)

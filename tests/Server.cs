@@ -8,13 +8,37 @@ using System.Threading;
 
 namespace ExamPool.Tests
 {
+    /// <summary>A test server's request log, and a free port on 127.0.0.1 to serve on.</summary>
+    abstract class LoggingServer
+    {
+        protected readonly StringBuilder log = new StringBuilder();
+
+        public string Log { get { lock (log) return log.ToString(); } }
+
+        /// <summary>Waits up to ms for text to appear in the log.</summary>
+        public bool WaitFor(string text, int ms = 20000)
+        {
+            for (int i = 0; i < ms / 100 && !Log.Contains(text); i++)
+                Thread.Sleep(100);
+            return Log.Contains(text);
+        }
+
+        protected static int FreePort()
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            return port;
+        }
+    }
+
     /// <summary>
     /// The stand-in server (stubs/server/server.py) on a temp copy of its data file, for one test.
     /// Log holds its lines ("GET /path -> 200 answer"); Dispose kills it and deletes the copy.
     /// </summary>
-    sealed class StandInServer : IDisposable
+    sealed class StandInServer : LoggingServer, IDisposable
     {
-        private readonly StringBuilder log = new StringBuilder();
         private readonly string data = Path.GetTempFileName();
         private Process process;
         public readonly int Port;
@@ -26,12 +50,7 @@ namespace ExamPool.Tests
             File.Copy(Path.Combine(dir, "data.json"), data, true);
             Port = port;
             if (Port == 0)
-            {
-                TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-                free.Start();
-                Port = ((IPEndPoint)free.LocalEndpoint).Port;
-                free.Stop();
-            }
+                Port = FreePort();
             for (int i = 0; i < 120 && !Start(dir); i++)
                 Thread.Sleep(500);
             if (process == null)
@@ -39,16 +58,6 @@ namespace ExamPool.Tests
         }
 
         public string Url { get { return "http://127.0.0.1:" + Port + "/"; } }
-
-        public string Log { get { lock (log) return log.ToString(); } }
-
-        /// <summary>Waits up to ms for text to appear in the log.</summary>
-        public bool WaitFor(string text, int ms = 20000)
-        {
-            for (int i = 0; i < ms / 100 && !Log.Contains(text); i++)
-                Thread.Sleep(100);
-            return Log.Contains(text);
-        }
 
         /// <summary>True once this process serves the port; false when it ended (the port is taken).</summary>
         private bool Start(string dir)
@@ -95,19 +104,14 @@ namespace ExamPool.Tests
     /// A notice server whose first tick answers "1" and later ticks "0", whose check answers "1"
     /// only after checkMs, and whose other requests answer "0". Log holds each request's path.
     /// </summary>
-    sealed class SlowCheckServer : IDisposable
+    sealed class SlowCheckServer : LoggingServer, IDisposable
     {
         private readonly HttpListener listener = new HttpListener();
-        private readonly StringBuilder log = new StringBuilder();
         private int ticks;
-        public readonly string Url;
+        public readonly string Url = "http://127.0.0.1:" + FreePort() + "/";
 
         public SlowCheckServer(int checkMs)
         {
-            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            Url = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
-            free.Stop();
             listener.Prefixes.Add(Url);
             listener.Start();
             new Thread(() =>
@@ -121,8 +125,6 @@ namespace ExamPool.Tests
                 }
             }) { IsBackground = true }.Start();
         }
-
-        public string Log { get { lock (log) return log.ToString(); } }
 
         private void Answer(HttpListenerContext c, int checkMs)
         {
