@@ -72,7 +72,7 @@ namespace ExamPool.Tests
             try
             {
                 SQLiteHelper.ExecuteNonQuery("Data Source=" + other, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
-                    "..", "004_ExamPoolSqlite", "data", "ExamPool.sql")), CommandType.Text);
+                    "..", "ExamPoolSqlite", "data", "ExamPool.sql")), CommandType.Text);
                 SQLiteHelper.ExecuteNonQuery("Data Source=" + other, "update appinfo set AppName='临床执业医师'", CommandType.Text);
                 using (FormDbSelect frm = new FormDbSelect())
                 {
