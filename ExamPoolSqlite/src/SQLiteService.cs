@@ -128,11 +128,11 @@ namespace ExamPool.Sqlite
         /// <summary>
         /// 根据styleid得到当前题型
         /// </summary>
-        /// <param name="cptid">styleid</param>
+        /// <param name="styleid">styleid</param>
         /// <returns></returns>
-        public static DataTable GetStyleById(int cptid)
+        public static DataTable GetStyleById(int styleid)
         {
-            return SQLiteHelper.ExecuteDataSet(Common.Sysdate.connStr, string.Format("Select * From [Style] where enabled='TRUE' and styleid={0}", cptid), CommandType.Text).Tables[0];
+            return SQLiteHelper.ExecuteDataSet(Common.Sysdate.connStr, string.Format("Select * From [Style] where enabled='TRUE' and styleid={0}", styleid), CommandType.Text).Tables[0];
         }
 
         /// <summary>
@@ -200,8 +200,7 @@ namespace ExamPool.Sqlite
         /// <returns></returns>
         public static int RecordCount(string tableName, string whr)
         {
-            int t = Convert.ToInt32(SQLiteHelper.ExecuteScalar(Common.Sysdate.connStr, "select count(*) from " + tableName + (whr.Length == 0 ? "" : " where " + whr),CommandType.Text));
-            return t;
+            return Convert.ToInt32(SQLiteHelper.ExecuteScalar(Common.Sysdate.connStr, "select count(*) from " + tableName + (whr.Length == 0 ? "" : " where " + whr),CommandType.Text));
         }
 
         /// <summary>
@@ -266,8 +265,7 @@ namespace ExamPool.Sqlite
             strsql.AppendLine("select count(*) from tktest");
             strsql.AppendLine("union all");
             strsql.AppendLine("select count(*) from btestitem ) as xx");
-            int t = int.Parse( SQLiteHelper.ExecuteScalar(Common.Sysdate.connStr, strsql.ToString(),CommandType.Text).ToString());
-            return t;
+            return int.Parse( SQLiteHelper.ExecuteScalar(Common.Sysdate.connStr, strsql.ToString(),CommandType.Text).ToString());
         }
         
         /// <summary>

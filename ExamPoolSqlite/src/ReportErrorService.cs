@@ -32,8 +32,7 @@ namespace ExamPool.Sqlite
 			cmd.Parameters.AddWithValue("@IsExport",reporterror.IsExport);
 			cmd.Parameters.AddWithValue("@OtherExtra",reporterror.OtherExtra);
 			// int.Parse throws if the rowid exceeds int range or the scalar is null.
-			int result =  int.Parse(SQLiteHelper.ExecuteScalar(Sysdate.connStr, cmd).ToString());
-			return result;
+			return int.Parse(SQLiteHelper.ExecuteScalar(Sysdate.connStr, cmd).ToString());
 		}
 
 

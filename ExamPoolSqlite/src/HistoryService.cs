@@ -36,8 +36,7 @@ namespace ExamPool.Sqlite
 
 			// The scalar is the new rowid as a 64-bit value; int.Parse throws if it exceeds int
 			// range or if the result is null.
-			int result =  int.Parse(SQLiteHelper.ExecuteScalar(Sysdate.connStr, cmd).ToString());
-			return result;
+			return int.Parse(SQLiteHelper.ExecuteScalar(Sysdate.connStr, cmd).ToString());
 		}
 
 		#endregion

@@ -35,8 +35,7 @@ namespace ExamPool.Sqlite
 			cmd.Parameters.AddWithValue("@IsRight",replylog.IsRight);
 
             // Throws if the returned rowid does not fit in int or if the scalar result is null.
-            int result = int.Parse(SQLiteHelper.ExecuteScalar(Sysdate.connStr, cmd).ToString());
-            return result;
+            return int.Parse(SQLiteHelper.ExecuteScalar(Sysdate.connStr, cmd).ToString());
         }
 
         #endregion
