@@ -35,13 +35,11 @@ namespace ExamPool
         /// own window-move loop.
         /// </summary>
         public const int HT_CAPTION = 0x2;
-        private const int NCLBUTTONDOWN = 0xA1;
         private const int WM_SYSCOMMAND = 0x112;
-        private const int HTCAPTION = 0x2;
         private const int SC_SIZE = 0xF000;
         //设置窗口阴影
         #region
-        private const int CS_DropSHADOW = 0x00020000;
+        private const int CS_DROPSHADOW = 0x00020000;
         /// <summary>
         /// GCL_STYLE selects the window-class style word. OR-ing in the drop-shadow bit changes the
         /// class, not just this window, so every window of the same class gets the shadow.
@@ -157,7 +155,7 @@ namespace ExamPool
             this.Size = new Size(1000, 600);
             this.Icon = ExamPool.EPResource.app;
             //设置窗口阴影 
-             SetClassLong(this.Handle, GCL_STYLE, GetClassLong(this.Handle, GCL_STYLE) | CS_DropSHADOW);
+             SetClassLong(this.Handle, GCL_STYLE, GetClassLong(this.Handle, GCL_STYLE) | CS_DROPSHADOW);
 
             this.m_x3dx.BorderType = X3DBorderPrimitive.XBorderType.None;
             this.m_x3dx.BorderStyle = X3DBorderPrimitive.XBorderStyle.None;
@@ -185,13 +183,13 @@ namespace ExamPool
             XToolBarButton btnkaoc = new XToolBarButton(EPResource.mnkc_normal, EPResource.mnkc_hover, EPResource.mnkc_down, "btnkaoc");
             btnkaoc.Left = dagangLB.Left + dagangLB.Width + m_btnspace;
             btnkaoc.XToolBarButtonClick += new XToolBarButtonClickHandler(XToolBarButtonClick);
-            XToolBarButton wlkcLB = new XToolBarButton(EPResource.wgzx_normal, EPResource.wgzx_hover, EPResource.wgzx_down, "btnwenx");
-            wlkcLB.Size = EPResource.wgzx_normal.Size;
-            wlkcLB.Left = btnkaoc.Left + btnkaoc.Width + m_btnspace;
-            wlkcLB.XToolBarButtonClick += new XToolBarButtonClickHandler(XToolBarButtonClick);
+            XToolBarButton wenxLB = new XToolBarButton(EPResource.wgzx_normal, EPResource.wgzx_hover, EPResource.wgzx_down, "btnwenx");
+            wenxLB.Size = EPResource.wgzx_normal.Size;
+            wenxLB.Left = btnkaoc.Left + btnkaoc.Width + m_btnspace;
+            wenxLB.XToolBarButtonClick += new XToolBarButtonClickHandler(XToolBarButtonClick);
             //软件注册
             XToolBarButton btnzhuc = new XToolBarButton(EPResource.rjzc_normal, EPResource.rjzc_hover, EPResource.rjzc_down, "btnzhuc");
-            btnzhuc.Left = wlkcLB.Left + wlkcLB.Width + m_btnspace;
+            btnzhuc.Left = wenxLB.Left + wenxLB.Width + m_btnspace;
             btnzhuc.XToolBarButtonClick += new XToolBarButtonClickHandler(XToolBarButtonClick);
             //版聊
             XToolBarButton btnhud = new XToolBarButton(EPResource.zxhd_normal, EPResource.zxhd_hover, EPResource.zxhd_down, "btnhud");
@@ -206,7 +204,7 @@ namespace ExamPool
             XToolBar.Controls.Add(tikuLB);
             XToolBar.Controls.Add(dagangLB);
             XToolBar.Controls.Add(btnkaoc);
-            XToolBar.Controls.Add(wlkcLB);
+            XToolBar.Controls.Add(wenxLB);
             
             XToolBar.Controls.Add(btnzhuc);
             XToolBar.Controls.Add(btnhud);
@@ -257,26 +255,26 @@ namespace ExamPool
             this.panelActionsBar.BorderStyle = BorderStyle.None;
             this.panelActionsBar.Controls.Add(btnexpand);
 
-            XToolBarButton wdshoucBtn = new XToolBarButton(EPResource.stcz_normal, EPResource.stcz_hover, EPResource.stcz_down, "btnchaz");
-            wdshoucBtn.Size = EPResource.stcz_normal.Size;
-            wdshoucBtn.Location = new Point(0, 0);
-            wdshoucBtn.XToolBarButtonClick += new XToolBarButtonClickHandler(XToolBarButtonClick);
+            XToolBarButton chazBtn = new XToolBarButton(EPResource.stcz_normal, EPResource.stcz_hover, EPResource.stcz_down, "btnchaz");
+            chazBtn.Size = EPResource.stcz_normal.Size;
+            chazBtn.Location = new Point(0, 0);
+            chazBtn.XToolBarButtonClick += new XToolBarButtonClickHandler(XToolBarButtonClick);
 
-            XToolBarButton wdcuotiBtn = new XToolBarButton(EPResource.wdsc_normal, EPResource.wdsc_hover, EPResource.wdsc_down, "btnshouc");
-            wdcuotiBtn.Size = EPResource.wdsc_normal.Size;
-            wdcuotiBtn.Location = new Point(wdshoucBtn.Left + wdshoucBtn.Width + m_statusBtnSpace, 0);
-            wdcuotiBtn.XToolBarButtonClick += new XToolBarButtonClickHandler(XToolBarButtonClick);
+            XToolBarButton shoucBtn = new XToolBarButton(EPResource.wdsc_normal, EPResource.wdsc_hover, EPResource.wdsc_down, "btnshouc");
+            shoucBtn.Size = EPResource.wdsc_normal.Size;
+            shoucBtn.Location = new Point(chazBtn.Left + chazBtn.Width + m_statusBtnSpace, 0);
+            shoucBtn.XToolBarButtonClick += new XToolBarButtonClickHandler(XToolBarButtonClick);
 
             XToolBarButton shezBtn = new XToolBarButton(EPResource.yhsz_normal, EPResource.yhsz_hover, EPResource.yhsz_down, "btnshez");
             shezBtn.Size = EPResource.yhsz_normal.Size;
-            shezBtn.Location = new System.Drawing.Point(wdcuotiBtn.Left + wdcuotiBtn.Width + m_statusBtnSpace, 0);
+            shezBtn.Location = new System.Drawing.Point(shoucBtn.Left + shoucBtn.Width + m_statusBtnSpace, 0);
             shezBtn.XToolBarButtonClick += new XToolBarButtonClickHandler(XToolBarButtonClick);
 
             // Action row height is one button plus the gap. ButtonTriggerClick reveals it by
             // growing panelLeftBottom.
-            panelActions.Height = wdshoucBtn.Height + m_statusBtnSpace;
-            panelActions.Controls.Add(wdshoucBtn);
-            panelActions.Controls.Add(wdcuotiBtn);
+            panelActions.Height = chazBtn.Height + m_statusBtnSpace;
+            panelActions.Controls.Add(chazBtn);
+            panelActions.Controls.Add(shoucBtn);
             panelActions.Controls.Add(shezBtn);
             
 
@@ -329,30 +327,30 @@ namespace ExamPool
             btnhidePanel.Location = new Point((EPResource.tjsj_normal.Width - btnhidePanel.Width) / 2, 0);
             btnhidePanel.XToolBarButtonClick += new XToolBarButtonClickHandler(ButtonFloatTriggerClick);
 
-            XCustomButton documentTool = new XCustomButton(EPResource.tjsj_normal, EPResource.tjsj_hover, EPResource.tjsj_down, "tij");
-            documentTool.Location = new Point(0, btnhidePanel.Top + btnhidePanel.Height);
-            documentTool.XCustomButtonClick += new XCustomButtonClickHandler(XDocumentBarButtonClick);
+            XCustomButton tijTool = new XCustomButton(EPResource.tjsj_normal, EPResource.tjsj_hover, EPResource.tjsj_down, "tij");
+            tijTool.Location = new Point(0, btnhidePanel.Top + btnhidePanel.Height);
+            tijTool.XCustomButtonClick += new XCustomButtonClickHandler(XDocumentBarButtonClick);
 
-            XCustomButton documentTool2 = new XCustomButton(EPResource.xsda_normal, EPResource.xsda_hover, EPResource.xsda_down, "daAn");
-            documentTool2.Location = new Point(0, documentTool.Top + documentTool.Height);
-            documentTool2.XCustomButtonClick += new XCustomButtonClickHandler(XDocumentBarButtonClick);
-            XCustomButton documentTool3 = new XCustomButton(EPResource.cxdt_normal, EPResource.cxdt_hover, EPResource.cxdt_down, "chongz");
-            documentTool3.Location = new Point(0, documentTool2.Top + documentTool2.Height);
-            documentTool3.XCustomButtonClick += new XCustomButtonClickHandler(XDocumentBarButtonClick);
+            XCustomButton daAnTool = new XCustomButton(EPResource.xsda_normal, EPResource.xsda_hover, EPResource.xsda_down, "daAn");
+            daAnTool.Location = new Point(0, tijTool.Top + tijTool.Height);
+            daAnTool.XCustomButtonClick += new XCustomButtonClickHandler(XDocumentBarButtonClick);
+            XCustomButton chongzTool = new XCustomButton(EPResource.cxdt_normal, EPResource.cxdt_hover, EPResource.cxdt_down, "chongz");
+            chongzTool.Location = new Point(0, daAnTool.Top + daAnTool.Height);
+            chongzTool.XCustomButtonClick += new XCustomButtonClickHandler(XDocumentBarButtonClick);
             
                 // The answer panel floats over the browser. The browser is docked Fill in the same
                 // parent, so without BringToFront it would cover the panel. Its height is the
                 // 6-pixel trigger plus three stacked buttons, which is the expanded state.
                 panelExamDialog.BringToFront();
-                panelExamDialog.Width = documentTool.Width;
-                panelExamDialog.Height = btnhidePanel.Height + documentTool.Height * 3;
+                panelExamDialog.Width = tijTool.Width;
+                panelExamDialog.Height = btnhidePanel.Height + tijTool.Height * 3;
                 // Kept 20 pixels in from the right edge of the right pane. PnrightResize repeats
                 // this calculation on every resize.
                 panelExamDialog.Left = pnright.Width - panelExamDialog.Width - 20;
                 panelExamDialog.Top = RightBtnContainer.Height+2;
-                panelExamDialog.Controls.Add(documentTool2);
-                panelExamDialog.Controls.Add(documentTool3);
-                panelExamDialog.Controls.Add(documentTool);
+                panelExamDialog.Controls.Add(daAnTool);
+                panelExamDialog.Controls.Add(chongzTool);
+                panelExamDialog.Controls.Add(tijTool);
                 panelExamDialog.Controls.Add(btnhidePanel);
                
 
@@ -516,7 +514,7 @@ namespace ExamPool
             try
             {
                 System.Net.WebClient webclient = new System.Net.WebClient();
-                string htmlstr = webclient.DownloadString("http://www.baidu.com");
+                webclient.DownloadString("http://www.baidu.com");
                 bl = true;
             }
             catch
@@ -648,7 +646,7 @@ namespace ExamPool
             if (e.Button == MouseButtons.Left)
             {
                 ReleaseCapture();
-                SendMessage(this.Handle, NCLBUTTONDOWN, HT_CAPTION, 0);
+                SendMessage(this.Handle, WM_NCLBUTTONDOWN, HT_CAPTION, 0);
             }
         }
 
@@ -679,9 +677,9 @@ namespace ExamPool
         /// </summary>
         private void frmMainShown(object sender, EventArgs e)
         {
-            BackgroundWorker m_bgWorker = new BackgroundWorker();
-            m_bgWorker.DoWork += new DoWorkEventHandler(CheckUpdate);
-            m_bgWorker.RunWorkerAsync();
+            BackgroundWorker worker = new BackgroundWorker();
+            worker.DoWork += new DoWorkEventHandler(CheckUpdate);
+            worker.RunWorkerAsync();
         }
 
         /// <summary>
@@ -739,20 +737,20 @@ namespace ExamPool
                 // Only the full edition checks for updates.
                 if (IsGP() == false) return;
                 //程序检查更新
-                string[] l = { "0", "1" };
+                string[] kinds = { "0", "1" };
                 // Two requests go out: t=0 sends the decrypted app version, t=1 the database
                 // version. The first reply containing a comma starts the updater and ends the
                 // loop, so the updater starts at most once.
-                string url, result, l1;
-                foreach (string s in l)
+                string url, result, version;
+                foreach (string s in kinds)
                 {
                     if (s.Equals("0"))
-                        l1 = EncryptHelper.Decrypt(appRow["AppVersion"].ToString());
+                        version = EncryptHelper.Decrypt(appRow["AppVersion"].ToString());
                     else
-                        l1 = EncryptHelper.Decrypt(appRow["DbVersion"].ToString());
+                        version = EncryptHelper.Decrypt(appRow["DbVersion"].ToString());
                     url = String.Format(EncryptHelper.Decrypt(appRow["SNRegUrl"].ToString()) + "?sn={0}&jqm={1}&lx={2}&vs={3}&st=0&t=" + s,
                                         userRow["RegNum"],
-                                        AppSetting.MacCode, EncryptHelper.Decrypt(appRow["AppEName"].ToString()), l1);
+                                        AppSetting.MacCode, EncryptHelper.Decrypt(appRow["AppEName"].ToString()), version);
                     result = webclient.DownloadString(url);
                     if (result.Contains(","))
                     {
@@ -1197,7 +1195,6 @@ namespace ExamPool
                 // Hides this window and reuses an open bank-selection form if there is one. The
                 // return inside the loop ends the method without creating a second instance.
                 this.Hide();
-                ExamPool.FormDbSelect frmDbSelect = null;
                 foreach (Form f in Application.OpenForms)
                 {
                     if (f is FormDbSelect)
@@ -1206,7 +1203,7 @@ namespace ExamPool
                         return;
                     }
                 }
-                frmDbSelect = new FormDbSelect();
+                FormDbSelect frmDbSelect = new FormDbSelect();
                 frmDbSelect.Show();
                 
             }
@@ -1233,8 +1230,8 @@ namespace ExamPool
                 // id, so the parse works there too.
                 if (n != null && n.LastNode == null)
                 {
-                    frmProblemFilter faq = new frmProblemFilter(int.Parse(n.Tag.ToString()), n.Text, this);
-                    faq.ShowDialog();
+                    frmProblemFilter frm = new frmProblemFilter(int.Parse(n.Tag.ToString()), n.Text, this);
+                    frm.ShowDialog();
                 }
             }
             else if (e.ButtonId == "daAn")
@@ -1445,7 +1442,7 @@ namespace ExamPool
             StringBuilder sb = new StringBuilder();
             // Section numerals. Only sections actually written advance sortid, so a page can hold
             // at most twelve non-empty types.
-            string[] sss = { "一", "二", "三", "四", "五", "六", "七", "八", "九", "十", "十一", "十二" };
+            string[] sectionNumbers = { "一", "二", "三", "四", "五", "六", "七", "八", "九", "十", "十一", "十二" };
             int sortid = 0;
             DataTable dtStyle = SQLiteService.GetStyleByCptid(cptid);
             foreach (DataRow styleRow in dtStyle.Rows)
@@ -1474,7 +1471,7 @@ namespace ExamPool
                                 continue;
                             }
                         }
-                        sb.AppendLine("<div class=\"style_dt_desc\">" + sss[sortid++] + "、" + styleRow["explain"] + "</div>");
+                        sb.AppendLine("<div class=\"style_dt_desc\">" + sectionNumbers[sortid++] + "、" + styleRow["explain"] + "</div>");
                         sb.AppendLine("<div class=\"container\" styleid=\"" + styleid + "\">");
                         // Question numbers restart at 1 in every section.
                         int questionIndex = 1;
@@ -1549,7 +1546,7 @@ namespace ExamPool
                                 continue;
                             }
                         }
-                        sb.AppendLine("<div class=\"style_dt_desc\">" + sss[sortid++] + "、" + styleRow["explain"] + "</div>");
+                        sb.AppendLine("<div class=\"style_dt_desc\">" + sectionNumbers[sortid++] + "、" + styleRow["explain"] + "</div>");
                         sb.AppendLine("<div class=\"container\" styleid=\"" + styleid + "\">");
                         int questionIndex = 1;
                         foreach (DataRow atRow in dtatest.Rows)
@@ -1634,7 +1631,7 @@ namespace ExamPool
                                 continue;
                             }
                         }
-                        sb.AppendLine("<div class=\"style_dt_desc\">" + sss[sortid++] + "、" + styleRow["explain"] + "</div>");
+                        sb.AppendLine("<div class=\"style_dt_desc\">" + sectionNumbers[sortid++] + "、" + styleRow["explain"] + "</div>");
                         sb.AppendLine("<div class=\"container\" styleid=\"" + styleid + "\">");
                         int questionIndex = 1;
                         foreach (DataRow atRow in dtatest.Rows)
@@ -1650,15 +1647,15 @@ namespace ExamPool
                             DataTable question = SQLiteService.GetBTestItem(atRow["tableid"].ToString());
                             string explainInfo = SQLiteService.GetExplain(int.Parse(atRow["eplid"].ToString()));
                             string answer = "";
-                            string chosse = "";
+                            string choices = "";
                             DataRow answerInfo = answerSource.Rows[0];
                             // The shared option list is built once from the parent row and shown
                             // above all sub-items.
                             for (int ascii = 65; ascii < 65 + int.Parse(answerInfo["itemnum"].ToString()); ascii++)
-                                chosse = chosse + ((char)ascii).ToString() + ". " + answerInfo[((char)ascii).ToString()] + "<br />";
+                                choices = choices + ((char)ascii).ToString() + ". " + answerInfo[((char)ascii).ToString()] + "<br />";
                             sb.AppendLine("    <div class=\"question border_t_g_r\" style=\"padding-top: 10px; padding-right: 10px; padding-left: 10px;\" alltestid=\"" + atRow["alltestid"] + "\">");
                             sb.AppendLine("     <div class=\"ques_title\">");
-                            sb.AppendLine("(" + questionIndex + "-" + (questionIndex + (question.Rows.Count) - 1) + "题共用备选答案)<br />" + chosse);
+                            sb.AppendLine("(" + questionIndex + "-" + (questionIndex + (question.Rows.Count) - 1) + "题共用备选答案)<br />" + choices);
                             foreach (DataRow row in question.Rows)
                             {
                                 sb.AppendLine("<div class=\"border_t_g_r\" childtable=\"BTestItem\" childtableid=\"" + row["BTestItemID"] + "\" answer=\"" + row["Answer"] + "\">");
@@ -1719,7 +1716,7 @@ namespace ExamPool
                                 continue;
                             }
                         }
-                        sb.AppendLine("<div class=\"style_dt_desc\">" + sss[sortid++] + "、" + styleRow["explain"] + "</div>");
+                        sb.AppendLine("<div class=\"style_dt_desc\">" + sectionNumbers[sortid++] + "、" + styleRow["explain"] + "</div>");
                         sb.AppendLine("<div class=\"container\" styleid=\"" + styleid + "\">");
                         int questionIndex = 1;
                         foreach (DataRow atRow in dtatest.Rows)
@@ -1779,7 +1776,7 @@ namespace ExamPool
                                 continue;
                             }
                         }
-                        sb.AppendLine("<div class=\"style_dt_desc\">" + sss[sortid++] + "、" + styleRow["explain"] + "</div>");
+                        sb.AppendLine("<div class=\"style_dt_desc\">" + sectionNumbers[sortid++] + "、" + styleRow["explain"] + "</div>");
                         sb.AppendLine("<div class=\"container\" styleid=\"" + styleid + "\">");
                         int questionIndex = 1;
                         foreach (DataRow atRow in dtatest.Rows)
@@ -1841,7 +1838,7 @@ namespace ExamPool
                                 continue;
                             }
                         }
-                        sb.AppendLine("<div class=\"style_dt_desc\">" + sss[sortid++] + "、" + styleRow["explain"] + "</div>");
+                        sb.AppendLine("<div class=\"style_dt_desc\">" + sectionNumbers[sortid++] + "、" + styleRow["explain"] + "</div>");
                         sb.AppendLine("<div class=\"container\" styleid=\"" + styleid + "\">");
                         int questionIndex = 1;
                         foreach (DataRow atRow in dtatest.Rows)
@@ -1902,7 +1899,7 @@ namespace ExamPool
                                 continue;
                             }
                         }
-                        sb.AppendLine("<div class=\"style_dt_desc\">" + sss[sortid++] + "、" + styleRow["explain"] + "</div>");
+                        sb.AppendLine("<div class=\"style_dt_desc\">" + sectionNumbers[sortid++] + "、" + styleRow["explain"] + "</div>");
                         sb.AppendLine("<div class=\"container\" styleid=\"" + styleid + "\">");
                         int questionIndex = 1;
                         foreach (DataRow atRow in dtatest.Rows)
@@ -1969,8 +1966,8 @@ namespace ExamPool
         /// </summary>
         protected void collect(object sender, HtmlElementEventArgs e)
         {
-            HtmlElement col = (sender as HtmlElement);
-            SQLiteService.Collect(int.Parse(col.Id.ToLower().Replace("col", "")));
+            HtmlElement link = (sender as HtmlElement);
+            SQLiteService.Collect(int.Parse(link.Id.ToLower().Replace("col", "")));
             MessageBox.Show("已成功收藏本试题", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
         /// <summary>
@@ -1979,8 +1976,8 @@ namespace ExamPool
         /// </summary>
         protected void feedback(object sender, HtmlElementEventArgs e)
         {
-            HtmlElement col = (sender as HtmlElement);
-            frmErrorReport frm = new frmErrorReport(col.Id.ToLower().Replace("bac", ""));
+            HtmlElement link = (sender as HtmlElement);
+            frmErrorReport frm = new frmErrorReport(link.Id.ToLower().Replace("bac", ""));
             frm.ShowDialog();
         }
         #endregion
@@ -2008,12 +2005,11 @@ namespace ExamPool
             // just before selecting so AfterSelect does not reload or save.
             bool flag = false;
             TreeNode node = null;
-            TreeNode TempNode = null;
             foreach (TreeNode parent in tvleft.Nodes)
             {
-                foreach (TreeNode parent1 in parent.Nodes)
+                foreach (TreeNode subject in parent.Nodes)
                 {
-                    foreach (TreeNode child in parent1.Nodes)
+                    foreach (TreeNode child in subject.Nodes)
                     {
                         if (child.LastNode == null && child.Tag.ToString() == cptid.ToString())
                         {
@@ -2032,7 +2028,6 @@ namespace ExamPool
                     break;
                 }
             }
-            TempNode = node;
             // The whole tree is collapsed, then only the found node's parent is expanded, so one
             // subject stays open.
             tvleft.CollapseAll();
@@ -2419,7 +2414,7 @@ namespace ExamPool
                                 }
                             }
                             // Sets the result to all-letters-correct and lengths equal.
-                            if (flag && reply.Length == answer.Length) flag = true; else flag = false;
+                            flag = flag && reply.Length == answer.Length;
 
 
                             ReplyLog replyLog = new ReplyLog();
@@ -2432,7 +2427,7 @@ namespace ExamPool
                             // Full type score for a correct answer, zero otherwise. There is no
                             // partial credit.
                             replyLog.Score = float.Parse(dtStyle.Rows[0]["score"].ToString());
-                            replyLog.UserScore = ((flag)) ? float.Parse(dtStyle.Rows[0]["score"].ToString()) : 0.0f;
+                            replyLog.UserScore = flag ? float.Parse(dtStyle.Rows[0]["score"].ToString()) : 0.0f;
                             replyLog.IsRight = flag;
                             ReplyLogService.AddReplyLog(replyLog);
                             //tested
@@ -2468,7 +2463,7 @@ namespace ExamPool
                                     }
                                 }
                             }
-                            if (flag && reply.Length == answer.Length) flag = true; else flag = false;
+                            flag = flag && reply.Length == answer.Length;
 
                             ReplyLog replyLog = new ReplyLog();
                             replyLog.HistoryID = historyid;
@@ -2478,7 +2473,7 @@ namespace ExamPool
                             replyLog.Answer = answer;
                             replyLog.Reply = reply;
                             replyLog.Score = float.Parse(dtStyle.Rows[0]["score"].ToString());
-                            replyLog.UserScore = ((flag)) ? float.Parse(dtStyle.Rows[0]["score"].ToString()) : 0.0f;
+                            replyLog.UserScore = flag ? float.Parse(dtStyle.Rows[0]["score"].ToString()) : 0.0f;
                             replyLog.IsRight = flag;
                             ReplyLogService.AddReplyLog(replyLog);
                         }
@@ -2515,7 +2510,7 @@ namespace ExamPool
                                     }
                                 }
                             }
-                            if (flag && reply.Length == answer.Length) flag = true; else flag = false;
+                            flag = flag && reply.Length == answer.Length;
 
                             ReplyLog replyLog = new ReplyLog();
                             replyLog.HistoryID = historyid;
@@ -2525,7 +2520,7 @@ namespace ExamPool
                             replyLog.Answer = answer;
                             replyLog.Reply = reply;
                             replyLog.Score = float.Parse(dtStyle.Rows[0]["score"].ToString());
-                            replyLog.UserScore = ((flag)) ? float.Parse(dtStyle.Rows[0]["score"].ToString()) : 0.0f;
+                            replyLog.UserScore = flag ? float.Parse(dtStyle.Rows[0]["score"].ToString()) : 0.0f;
                             replyLog.IsRight = flag;
                             ReplyLogService.AddReplyLog(replyLog);
                         }
@@ -2582,7 +2577,7 @@ namespace ExamPool
                         }
                     }
                     // The percent is correct ÷ count × 100, in float.
-                    result.Add(new string[] { styleid, dtStyle.Rows[0]["style"].ToString(), container.Count.ToString(), rightNum.ToString(), (container.Count * float.Parse(dtStyle.Rows[0]["score"].ToString())).ToString(), (rightNum * float.Parse(dtStyle.Rows[0]["score"].ToString())).ToString(), Math.Round((float.Parse(rightNum.ToString()) / float.Parse(container.Count.ToString()) * 100), 2).ToString() });
+                    result.Add(new string[] { styleid, dtStyle.Rows[0]["style"].ToString(), container.Count.ToString(), rightNum.ToString(), (container.Count * float.Parse(dtStyle.Rows[0]["score"].ToString())).ToString(), (rightNum * float.Parse(dtStyle.Rows[0]["score"].ToString())).ToString(), Math.Round((float)rightNum / container.Count * 100, 2).ToString() });
                 }
                 if (type == "a3test")
                 {
@@ -2611,7 +2606,7 @@ namespace ExamPool
                             qCount++;
                         }
                     }
-                    result.Add(new string[] { styleid, dtStyle.Rows[0]["style"].ToString(), qCount.ToString(), rightCount.ToString(), (qCount * float.Parse(dtStyle.Rows[0]["score"].ToString())).ToString(), (rightCount * float.Parse(dtStyle.Rows[0]["score"].ToString())).ToString(), Math.Round((float.Parse(rightCount.ToString()) / float.Parse(qCount.ToString()) * 100), 2).ToString() });
+                    result.Add(new string[] { styleid, dtStyle.Rows[0]["style"].ToString(), qCount.ToString(), rightCount.ToString(), (qCount * float.Parse(dtStyle.Rows[0]["score"].ToString())).ToString(), (rightCount * float.Parse(dtStyle.Rows[0]["score"].ToString())).ToString(), Math.Round((float)rightCount / qCount * 100, 2).ToString() });
                 }
                 if (type == "btest")
                 {
@@ -2640,14 +2635,14 @@ namespace ExamPool
                             qCount++;
                         }
                     }
-                    result.Add(new string[] { styleid, dtStyle.Rows[0]["style"].ToString(), qCount.ToString(), rightCount.ToString(), (qCount * float.Parse(dtStyle.Rows[0]["score"].ToString())).ToString(), (rightCount * float.Parse(dtStyle.Rows[0]["score"].ToString())).ToString(), Math.Round((float.Parse(rightCount.ToString()) / float.Parse(qCount.ToString()) * 100), 2).ToString() });
+                    result.Add(new string[] { styleid, dtStyle.Rows[0]["style"].ToString(), qCount.ToString(), rightCount.ToString(), (qCount * float.Parse(dtStyle.Rows[0]["score"].ToString())).ToString(), (rightCount * float.Parse(dtStyle.Rows[0]["score"].ToString())).ToString(), Math.Round((float)rightCount / qCount * 100, 2).ToString() });
                 }
                 // Free-text sections count their questions and possible score but always report
                 // zero correct, zero earned and "0" percent.
                 if (type == "jdtest" || type == "tktest")
                 {
                     List<HtmlElement> container = GetElementsByClassName(question, "question border_t_g_r");
-                    result.Add(new string[] { styleid, dtStyle.Rows[0]["style"].ToString(), container.Count.ToString(), (0).ToString(), (container.Count * float.Parse(dtStyle.Rows[0]["score"].ToString())).ToString(), (0.0f * float.Parse(dtStyle.Rows[0]["score"].ToString())).ToString(), "0" });
+                    result.Add(new string[] { styleid, dtStyle.Rows[0]["style"].ToString(), container.Count.ToString(), "0", (container.Count * float.Parse(dtStyle.Rows[0]["score"].ToString())).ToString(), (0.0f * float.Parse(dtStyle.Rows[0]["score"].ToString())).ToString(), "0" });
                 }
             }
             return result;
@@ -2760,7 +2755,7 @@ namespace ExamPool
                    c.Visible = true;
             }
             StringBuilder sb = new StringBuilder();
-            string[] sss = { "一", "二", "三", "四", "五", "六", "七", "八", "九", "十", "十一", "十二" };
+            string[] sectionNumbers = { "一", "二", "三", "四", "五", "六", "七", "八", "九", "十", "十一", "十二" };
             int sortid = 0;
             DataTable dt = SQLiteService.GetAllStyles();
             foreach (DataRow styleRow in dt.Rows)
@@ -2784,7 +2779,7 @@ namespace ExamPool
                     DataTable dtatest = ExamPool.Sqlite.SQLiteHelper.SelectPaging(Common.Sysdate.connStr, "alltest", "*", "styleid=" + styleid + " and " + whr, "orderid", topCount, 1, out total);
                     if (dtatest.Rows.Count > 0)
                     {
-                        sb.AppendLine("<div class=\"style_dt_desc\">" + sss[sortid++] + "、" + styleRow["explain"] + "</div>");
+                        sb.AppendLine("<div class=\"style_dt_desc\">" + sectionNumbers[sortid++] + "、" + styleRow["explain"] + "</div>");
                         sb.AppendLine("<div class=\"container\" styleid=\"" + styleid + "\">");
                         int questionIndex = 1;
                         foreach (DataRow atRow in dtatest.Rows)
@@ -2819,7 +2814,7 @@ namespace ExamPool
                     DataTable dtatest = ExamPool.Sqlite.SQLiteHelper.SelectPaging(Common.Sysdate.connStr, "alltest", "*", "styleid=" + styleid + " and " + whr, "orderid", topCount, 1, out total);
                     if (dtatest.Rows.Count > 0)
                     {
-                        sb.AppendLine("<div class=\"style_dt_desc\">" + sss[sortid++] + "、" + styleRow["explain"] + "</div>");
+                        sb.AppendLine("<div class=\"style_dt_desc\">" + sectionNumbers[sortid++] + "、" + styleRow["explain"] + "</div>");
                         sb.AppendLine("<div class=\"container\" styleid=\"" + styleid + "\">");
                         int questionIndex = 1;
                         foreach (DataRow atRow in dtatest.Rows)
@@ -2864,7 +2859,7 @@ namespace ExamPool
                     DataTable dtatest = ExamPool.Sqlite.SQLiteHelper.SelectPaging(Common.Sysdate.connStr, "alltest", "*", "styleid=" + styleid + " and " + whr, "orderid", topCount, 1, out total);
                     if (dtatest.Rows.Count > 0)
                     {
-                        sb.AppendLine("<div class=\"style_dt_desc\">" + sss[sortid++] + "、" + styleRow["explain"] + "</div>");
+                        sb.AppendLine("<div class=\"style_dt_desc\">" + sectionNumbers[sortid++] + "、" + styleRow["explain"] + "</div>");
                         sb.AppendLine("<div class=\"container\" styleid=\"" + styleid + "\">");
                         int questionIndex = 1;
                         foreach (DataRow atRow in dtatest.Rows)
@@ -2873,13 +2868,13 @@ namespace ExamPool
                             DataTable question = SQLiteService.GetBTestItem(atRow["tableid"].ToString());
                             string explainInfo = SQLiteService.GetExplain(int.Parse(atRow["eplid"].ToString()));
                             string answer = "";
-                            string chosse = "";
+                            string choices = "";
                             DataRow answerInfo = answerSource.Rows[0];
                             for (int ascii = 65; ascii < 65 + int.Parse(answerInfo["itemnum"].ToString()); ascii++)
-                                chosse = chosse + ((char)ascii).ToString() + ". " + answerInfo[((char)ascii).ToString()] + "<br />";
+                                choices = choices + ((char)ascii).ToString() + ". " + answerInfo[((char)ascii).ToString()] + "<br />";
                             sb.AppendLine("    <div class=\"question border_t_g_r\" style=\"padding-top: 10px; padding-right: 10px; padding-left: 10px;\" alltestid=\"" + atRow["alltestid"] + "\">");
                             sb.AppendLine("     <div class=\"ques_title\">");
-                            sb.AppendLine("(" + questionIndex + "-" + (questionIndex + (question.Rows.Count) - 1) + "题共用备选答案)<br />" + chosse);
+                            sb.AppendLine("(" + questionIndex + "-" + (questionIndex + (question.Rows.Count) - 1) + "题共用备选答案)<br />" + choices);
                             foreach (DataRow row in question.Rows)
                             {
                                 sb.AppendLine("<div class=\"border_t_g_r\" childtable=\"BTestItem\" childtableid=\"" + row["BTestItemID"] + "\" answer=\"" + row["Answer"] + "\">");
@@ -2916,7 +2911,7 @@ namespace ExamPool
                     DataTable dtatest = ExamPool.Sqlite.SQLiteHelper.SelectPaging(Common.Sysdate.connStr, "alltest", "*", "styleid=" + styleid + " and " + whr, "orderid", topCount, 1, out total);
                     if (dtatest.Rows.Count > 0)
                     {
-                        sb.AppendLine("<div class=\"style_dt_desc\">" + sss[sortid++] + "、" + styleRow["explain"] + "</div>");
+                        sb.AppendLine("<div class=\"style_dt_desc\">" + sectionNumbers[sortid++] + "、" + styleRow["explain"] + "</div>");
                         sb.AppendLine("<div class=\"container\" styleid=\"" + styleid + "\">");
                         int questionIndex = 1;
                         foreach (DataRow atRow in dtatest.Rows)
@@ -2947,7 +2942,7 @@ namespace ExamPool
                     DataTable dtatest = ExamPool.Sqlite.SQLiteHelper.SelectPaging(Common.Sysdate.connStr, "alltest", "*", "styleid=" + styleid + " and " + whr, "orderid", topCount, 1, out total);
                     if (dtatest.Rows.Count > 0)
                     {
-                        sb.AppendLine("<div class=\"style_dt_desc\">" + sss[sortid++] + "、" + styleRow["explain"] + "</div>");
+                        sb.AppendLine("<div class=\"style_dt_desc\">" + sectionNumbers[sortid++] + "、" + styleRow["explain"] + "</div>");
                         sb.AppendLine("<div class=\"container\" styleid=\"" + styleid + "\">");
                         int questionIndex = 1;
                         foreach (DataRow atRow in dtatest.Rows)
@@ -2978,7 +2973,7 @@ namespace ExamPool
                     DataTable dtatest = ExamPool.Sqlite.SQLiteHelper.SelectPaging(Common.Sysdate.connStr, "alltest", "*", "styleid=" + styleid + " and " + whr, "orderid", topCount, 1, out total);
                     if (dtatest.Rows.Count > 0)
                     {
-                        sb.AppendLine("<div class=\"style_dt_desc\">" + sss[sortid++] + "、" + styleRow["explain"] + "</div>");
+                        sb.AppendLine("<div class=\"style_dt_desc\">" + sectionNumbers[sortid++] + "、" + styleRow["explain"] + "</div>");
                         sb.AppendLine("<div class=\"container\" styleid=\"" + styleid + "\">");
                         int questionIndex = 1;
                         foreach (DataRow atRow in dtatest.Rows)
@@ -3006,7 +3001,7 @@ namespace ExamPool
                     DataTable dtatest = ExamPool.Sqlite.SQLiteHelper.SelectPaging(Common.Sysdate.connStr, "alltest", "*", "styleid=" + styleid + " and " + whr, "orderid", topCount, 1, out total);
                     if (dtatest.Rows.Count > 0)
                     {
-                        sb.AppendLine("<div class=\"style_dt_desc\">" + sss[sortid++] + "、" + styleRow["explain"] + "</div>");
+                        sb.AppendLine("<div class=\"style_dt_desc\">" + sectionNumbers[sortid++] + "、" + styleRow["explain"] + "</div>");
                         sb.AppendLine("<div class=\"container\" styleid=\"" + styleid + "\">");
                         int questionIndex = 1;
                         foreach (DataRow atRow in dtatest.Rows)
@@ -3109,13 +3104,8 @@ namespace ExamPool
         /// </summary>
         private bool IsGP()
         {
-            DataRow dt = SQLiteService.GetData("select * from appinfo limit 1").Rows[0];
-            if (dt["IsGP"].ToString().ToLower() == "true")
-                return true;
-            else
-            {
-                return false;
-            }
+            DataRow row = SQLiteService.GetData("select * from appinfo limit 1").Rows[0];
+            return row["IsGP"].ToString().ToLower() == "true";
         }
         #endregion
         #region 顶部工具条按钮
@@ -3164,7 +3154,6 @@ namespace ExamPool
         private void LabelChangeDbClick(object sender, EventArgs e)
         {
             this.Hide();
-            ExamPool.FormDbSelect frmDbSelect = null;
             foreach (Form f in Application.OpenForms)
             {
                 if (f is FormDbSelect)
@@ -3173,7 +3162,7 @@ namespace ExamPool
                     return;
                 }
             }
-            frmDbSelect = new FormDbSelect();
+            FormDbSelect frmDbSelect = new FormDbSelect();
             frmDbSelect.Show();
             
         }

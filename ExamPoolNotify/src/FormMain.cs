@@ -27,7 +27,7 @@ namespace ExamPoolNotify
         public static extern int GetClassLong(IntPtr hwnd, int nIndex);
 
         //定义一个常量 
-        private const int CS_DropSHADOW = 0x20000;
+        private const int CS_DROPSHADOW = 0x20000;
         //定义一个常量 
         private const int GCL_STYLE = (-26);
         System.Windows.Forms.Timer timerDisplay;
@@ -47,8 +47,8 @@ namespace ExamPoolNotify
             // The InitializeComponent() call is required for Windows Forms designer support.
             InitializeComponent();
             counter = 0;
-            SetClassLong(this.Handle, GCL_STYLE, GetClassLong(this.Handle, GCL_STYLE) | CS_DropSHADOW);
-            this.Location = new Point(Screen.PrimaryScreen.WorkingArea.Width - this.Width - DisplaySeconds, Screen.PrimaryScreen.WorkingArea.Height - this.Height - 4);
+            SetClassLong(this.Handle, GCL_STYLE, GetClassLong(this.Handle, GCL_STYLE) | CS_DROPSHADOW);
+            this.Location = new Point(Screen.PrimaryScreen.WorkingArea.Width - this.Width - 20, Screen.PrimaryScreen.WorkingArea.Height - this.Height - 4);
             this.BackColor = Color.FromArgb(42, 155, 211);
             panelToolbar.BackColor = Color.Transparent;
             panelMain.BackColor = Color.WhiteSmoke;

@@ -13,7 +13,7 @@ namespace ExamPoolNotifyListener
         private static bool sent = false;
         private static int tries;
         private static int tried;
-        // Set once the check reply is handled; OpenForm waits for it before the process ends.
+        // Set once the check reply is handled; PollForNotice waits for it before the process ends.
         private static readonly ManualResetEvent checkDone = new ManualResetEvent(false);
         static void Main(string[] args)
         {
@@ -29,10 +29,10 @@ namespace ExamPoolNotifyListener
             if(i==-1)
                 return;
             guid= s;
-            OpenForm();      
+            PollForNotice();      
         }
 
-        private static void OpenForm()
+        private static void PollForNotice()
         {           
             var client = new WebClient();
             // The check has a client of its own: a WebClient takes one request at a time, and the
@@ -46,17 +46,17 @@ namespace ExamPoolNotifyListener
             { 
                 try
                 {
-                    var w=client.DownloadString(GlobalConstants.BaseURL + "Notice.ashx?mode=tick&&appguid=" + guid);
+                    var reply=client.DownloadString(GlobalConstants.BaseURL + "Notice.ashx?mode=tick&&appguid=" + guid);
                     // sent keeps the check request to one; a later "1" tick neither counts as a
                     // failure nor starts another request.
-                    if(w=="1" && !sent)
+                    if(reply=="1" && !sent)
                     {                        
                         var uri = new Uri(GlobalConstants.BaseURL + "Notice.ashx?mode=check&&appguid=" + guid);
                         checker.DownloadStringCompleted += WebClientDownloadStringCompleted;
                         checker.DownloadStringAsync(uri);
                         sent = true;
                     }
-                    else if(w=="0")
+                    else if(reply=="0")
                     {
                         // Only a "0" reply or an exception counts toward tries; any other reply
                         // polls again without counting.
@@ -78,7 +78,7 @@ namespace ExamPoolNotifyListener
 
         private static void WebClientDownloadStringCompleted(object sender, DownloadStringCompletedEventArgs e)
         {
-            // Setting tried to tries ends the polling loop in OpenForm after its current sleep, so
+            // Setting tried to tries ends the polling loop in PollForNotice after its current sleep, so
             // the check reply stops polling whether or not it succeeded.
             Interlocked.Exchange(ref tried, tries);
             if (e.Error == null && !e.Cancelled && e.Result.Equals("1"))
