@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace ExamPool.Common.Controls
 {
-  // –û–ø–∏—Å–∞–Ω–∏–µ —Å–æ–±—ã—Ç–∏–π, –≤ –∫–æ—Ç–æ—Ä—ã—Ö –∞—Ä–≥—É–∞–º–µ–Ω—Ç–µ –±—É–¥–µ—Ç –û–î–ê –∏–∑ –∫–Ω–æ–ø–æ–∫ 
+  // Описание событий, в которых аргуаменте будет ОДА из кнопок 
   public delegate void XCustomButtonClickHandler(object sender, XCustomButtonClickArgs e);
 
   /// <summary>
@@ -16,24 +16,24 @@ namespace ExamPool.Common.Controls
   /// </summary>
   public class XCustomButton : UserControl
   {
-    //–ö–æ–ª–µ–∫—Ü–∏–æ–Ω–Ω–∞—è –∫–ª–∞—Å—Å –¥–ª—è –∑–∞—Ä–∞–Ω–µ–µ –∑–∞–≥—Ä—É–∂–µ–Ω–Ω—ã—Ö –∫–∞—Ä—Ç–∏–Ω–æ–∫
+    //Колекционная класс для заранее загруженных картинок
     private IList<Image> imagelist = new List<Image>();
 
-    //–û–ø–∏—Å–∞–Ω–∏–µ —Å–æ–±—ã—Ç–∏–π, –≤ –∫–æ—Ç–æ—Ä—ã—Ö –∞—Ä–≥—É–∞–º–µ–Ω—Ç–µ –±—É–¥–µ—Ç –û–î–ê –∏–∑ –∫–Ω–æ–ø–æ–∫ 
+    //Описание событий, в которых аргуаменте будет ОДА из кнопок 
     public event XCustomButtonClickHandler XCustomButtonClick;
     
-    //–£–Ω–∏–∫–∞–ª—å–Ω—ã–π –ò–î –¥–ª—è –∫–Ω–æ–ø–∫–∏
+    //Уникальный ИД для кнопки
     private string _id;
     
-    //–ê—Ç—Ä–∏–±—É—Ç, –æ–ø–∏—Å—ã–≤–∞—é—â–∏–π —Ç–µ–∫—É—â–µ–µ —Å–æ—Å—Ç–æ—è–Ω–∏–µ
+    //Атрибут, описывающий текущее состояние
     private bool _clicked;
 
     private System.Windows.Forms.PictureBox picbox;
     
-    //–ö–æ–Ω–≤–µ–π–µ—Ä –¥–ª—è —ç–ª–µ–º–µ–Ω—Ç–æ–≤ –ø–æ-—É–º–æ–ª—á–∞–Ω–∏—é
+    //Конвейер для элементов по-умолчанию
     private System.ComponentModel.IContainer components = null;
 
-    //–ö–æ–ª–µ–∫—Ü–∏–æ–Ω–Ω–∞—è –∫–ª–∞—Å—Å –¥–ª—è –ö–ê–†–¢–ò–ù–û–ö
+    //Колекционная класс для КАРТИНОК
     public IList<Image> Images
     {
       get { return imagelist; }
@@ -42,7 +42,7 @@ namespace ExamPool.Common.Controls
       set { imagelist = value; }
     }
 
-    //–ò–î
+    //ИД
     public string ID
     {
       get { return _id; }
@@ -50,7 +50,7 @@ namespace ExamPool.Common.Controls
       set { _id = value; this.Name = value; }
     }
 
-    //–º–µ—Ç–æ–¥ –¥–æ—Å—Ç—É–ø–∞ –∫ –∞—Ç—Ä–∏–±—É—Ç–æ–º—É, –æ–ø–∏—Å—ã–≤–∞—é—â–µ–º—É —Å–æ—Å—Ç–æ—è–Ω–∏–µ
+    //метод доступа к атрибутому, описывающему состояние
     public bool Clicked
     {
       get { return _clicked; }
@@ -60,32 +60,32 @@ namespace ExamPool.Common.Controls
     }
 
 
-    //–ö–æ–Ω—Å—Ç—Ä—É–∫—Ç–æ—Ä
+    //Конструктор
     public XCustomButton()
     {
       InitializeComponent();
     }
 
-    //–ö–æ–Ω—Å—Ç—Ä—É–∫—Ç–æ—Ä
-    //–ê—Ä–≥—É–º–µ–Ω—Ç—ã
-    //–æ–±—ã—á–Ω–∞—è –∫–∞—Ä—Ç–∏–Ω–∫–∞
-    //–∫–∞—Ä—Ç–∏–Ω–∫–∞ –≤–æ –≤—Ä–µ–º—è –Ω–∞–≤–µ–¥–µ–Ω–∏—è
-    //–∫–∞—Ä—Ç–∏–Ω–∫–∞ –≤–æ –≤—Ä–µ–º—è –∫–ª–∏–∫–∞
-    //–∏—Ö –ò–î
+    //Конструктор
+    //Аргументы
+    //обычная картинка
+    //картинка во время наведения
+    //картинка во время клика
+    //их ИД
     public XCustomButton(Image normal, Image over, Image down, string id) : this()
     {
-      //–≤–≤–æ–¥–∏–º –∫–∞—Ä—Ç–∏–Ω–∫–∏ –≤ –∫–æ–ª–ª–µ–∫—Ü–∏–æ–Ω–Ω—É—é –∫–ª–∞—Å—Å
+      //вводим картинки в коллекционную класс
       imagelist.Add(normal);
       imagelist.Add(over);
       imagelist.Add(down);
 
-      //–≤–≤–æ–¥–∏–º –ò–î
+      //вводим ИД
       _id = id;
 
-      //–ø–µ—Ä–µ–¥–∞–µ–º –æ–±—ã—á–Ω—É—é –∫–∞—Ä—Ç–∏–Ω–∫—É –≤ picturebox
+      //передаем обычную картинку в picturebox
       picbox.Image = imagelist[0];
 
-      //–∏–∑–º–µ–Ω—è–µ–º –∏–º—è –∏ —Ä–∞–∑–º–µ—Ä —ç–ª–µ–º–µ–Ω—Ç–∞
+      //изменяем имя и размер элемента
       this.Size = new Size(imagelist[0].Width, imagelist[0].Height);
       // The size follows the normal image, and the docked picture box fills it.
       this.Name = id;
@@ -98,7 +98,7 @@ namespace ExamPool.Common.Controls
     /// </summary>
     public XCustomButton(Image normal, Image over, Image down, Image up, string id) : this(normal, over, down, id)
     {
-        //–≤–≤–æ–¥–∏–º –∫–∞—Ä—Ç–∏–Ω–∫–∏ –≤ –∫–æ–ª–ª–µ–∫—Ü–∏–æ–Ω–Ω—É—é –∫–ª–∞—Å—Å
+        //вводим картинки в коллекционную класс
         imagelist.Add(up);
     }
 
@@ -108,45 +108,45 @@ namespace ExamPool.Common.Controls
     /// </summary>
     public XCustomButton(Image normal, Image over, Image down, Image up, Image leave, string id) : this(normal, over, down, up, id)
     {
-        //–≤–≤–æ–¥–∏–º –∫–∞—Ä—Ç–∏–Ω–∫–∏ –≤ –∫–æ–ª–ª–µ–∫—Ü–∏–æ–Ω–Ω—É—é –∫–ª–∞—Å—Å
+        //вводим картинки в коллекционную класс
         imagelist.Add(leave);
     }
 
 
-    //–ú–µ—Ç–æ–¥—ã —Å–æ–±—ã—Ç–∏–π, –∏–º–µ—é—â–∏–µ –æ—Ç–Ω–æ—à–µ–Ω–∏–µ –∫ –¥–∞–Ω–Ω—ã–º—É –∫–ª–∞—Å—Å—É
+    //Методы событий, имеющие отношение к данныму классу
     #region UserControl events
 
-    //—Å–æ–±—ã—Ç–∏–µ Load –¥–ª—è —ç–ª–µ–º–µ–Ω—Ç–∞ 
+    //событие Load для элемента 
     private void XCustomButton_Load(object sender, EventArgs e)
     {
       
     }
 
-    //—Å–æ–±—ã—Ç–∏–µ OnMouseOver
+    //событие OnMouseOver
     private void picbox_MouseEnter(object sender, EventArgs e)
     {
-      //–ø–µ—Ä–µ–¥–∞—á–∞ –æ–≤–µ—Ä-–∫–∞—Ä—Ç–∏–Ω–∫–∏ –≤ picturebox –ø—Ä–∏ —Å–æ–±—ã—Ç–∏–∏ –Ω–∞–≤–µ–¥–µ–Ω–∏—è
+      //передача овер-картинки в picturebox при событии наведения
       picbox.Image = imagelist[1];
     }
 
-    //—Å–æ–±—ã—Ç–∏–µ OnMouseLeave
+    //событие OnMouseLeave
     private void picbox_MouseLeave(object sender, EventArgs e)
     {
-      //–ø–µ—Ä–µ–¥–∞—á–∞ –æ–±—ã—á–Ω–æ–π –∫–∞—Ä—Ç–∏–Ω–∫–∏ –≤ picturebox –ø—Ä–∏ —Å–æ–±—ã—Ç–∏–∏ —É—Ö–æ–¥–∞ –æ—Ç–Ω–∞–≤–µ–¥–µ–Ω–∏—è
+      //передача обычной картинки в picturebox при событии ухода отнаведения
       picbox.Image = (imagelist.Count < 5 || Clicked == false) ? imagelist[0] : imagelist[4];
     }
 
-    //—Å–æ–±—ã—Ç–∏–µ OnMouseDown
+    //событие OnMouseDown
     private void picbox_MouseDown(object sender, MouseEventArgs e)
     {
-      //–ø–µ—Ä–µ–¥–∞—á–∞ –¥–∞—É–Ω-–∫–∞—Ä—Ç–∏–Ω–∫–∏ –≤ picturebox –ø—Ä–∏ —Å–æ–±—ã—Ç–∏–∏ –Ω–∞–∂–∞—Ç–∏—è –ª–µ–≤–æ–π –∫–Ω–æ–ø–∫–∏ –º—ã—à–∏
+      //передача даун-картинки в picturebox при событии нажатия левой кнопки мыши
       picbox.Image = imagelist[2];
     }
 
-    //—Å–æ–±—ã—Ç–∏–µ OnMouseUp
+    //событие OnMouseUp
     private void picbox_MouseUp(object sender, MouseEventArgs e)
     {
-      //–ø–µ—Ä–µ–¥–∞—á–∞ –æ–±—ã—á–Ω–æ–π –∫–∞—Ä—Ç–∏–Ω–∫–∏ –≤ picturebox –ø—Ä–∏ —Å–æ–±—ã—Ç–∏–∏ –æ—Ç–∂–∞—Ç–∏—è –ª–µ–≤–æ–π –∫–Ω–æ–ø–∫–∏ –º—ã—à–∏ 
+      //передача обычной картинки в picturebox при событии отжатия левой кнопки мыши 
       picbox.Image = (imagelist.Count < 4) ? imagelist[0] : imagelist[3];
     }
 
@@ -157,10 +157,10 @@ namespace ExamPool.Common.Controls
     //OnClick event
     private void picbox_Click(object sender, EventArgs e)
     {
-      //–º–µ–Ω—è–µ–º –∞—Ç—Ä–∏–±—É—Ç, –æ–ø–∏—Å—ã–≤–∞—é—â–∏–π —Å–æ—Å—Ç–æ—è–Ω–∏–µ
+      //меняем атрибут, описывающий состояние
       _clicked = true;
       
-      //–≤—ã–∑—ã–≤–∞–µ–º —Å–æ–±—ã—Ç–∏–µ, —Ç–æ –µ—Å—Ç—å –∫–ª–∏–∫
+      //вызываем событие, то есть клик
       XCustomButtonClickArgs args = new XCustomButtonClickArgs(_id);
 
       // With no subscribers the event is null, so it is raised only when someone listens.
@@ -174,9 +174,9 @@ namespace ExamPool.Common.Controls
 
     #region Other methods
 
-    //–£—Å—Ç–∞–Ω–æ–≤–∫–∞ –∑–∞–ø—Ä–∞—à–∏–≤–∞–µ–º–æ–π –∫–∞—Ä—Ç–∏–Ω–∫–∏
-    //–ø–µ—Ä–µ–¥–∞–µ—Ç—Å—è –í –ê–†–ì–£–ú–ï–ù–¢ –ò–ù–î–ï–ö–° –≤ –ö–û–õ–õ–ï–ö–¶–ò–û–ù–ù–û–ï –û–ü–ò–°–ê–ù–ò–ï 
-    //–ö–ê–†–¢–ò–ù–û–ö
+    //Установка запрашиваемой картинки
+    //передается В АРГУМЕНТ ИНДЕКС в КОЛЛЕКЦИОННОЕ ОПИСАНИЕ 
+    //КАРТИНОК
     public void Set(int index)
     {
       // An index at or past Count is ignored and the picture stays as it is.
@@ -186,7 +186,7 @@ namespace ExamPool.Common.Controls
       }
     }
 
-    //–£—Å—Ç–∞–Ω–æ–≤–∫–∞ –æ–±—ã—á–Ω–æ–π –∫–∞—Ä—Ç–∏–Ω–∫–∏ –ø–æ—Å–ª–µ –æ—Ç–ø—É—Å–∫–∞–Ω–∏—è –∫–ª–∞–≤–∏—à–∏ –º—ã—à–∏
+    //Установка обычной картинки после отпускания клавиши мыши
     public void Reset()
     {
       picbox.Image = imagelist[0];
@@ -196,7 +196,7 @@ namespace ExamPool.Common.Controls
 
     #region Assistant methods
 
-    //–û–§–û–†–ú–õ–ï–ù–ò–ï
+    //ОФОРМЛЕНИЕ
     protected override void Dispose(bool disposing)
     {
       if (disposing && (components != null))
