@@ -527,7 +527,7 @@ namespace ExamPool
 
         #region 标题栏按钮
         /// <summary>
-        /// Title-bar links turn bold on hover. The two fonts are made once and shared.
+        /// Title-bar links and lblSet turn bold on hover. The two fonts are made once and shared.
         /// </summary>
         private static readonly Font labelTopBold = new Font("宋体", 9, FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
         private static readonly Font labelTopRegular = new Font("宋体", 9, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
@@ -661,12 +661,12 @@ namespace ExamPool
         #region 工具条按钮
         private void lblSet_MouseEnter(object sender, EventArgs e)
         {
-            this.lblSet.Font = new Font("宋体", 9, FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.lblSet.Font = labelTopBold;
         }
 
         private void lblSet_MouseLeave(object sender, EventArgs e)
         {
-            this.lblSet.Font = new Font("宋体", 9, FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.lblSet.Font = labelTopRegular;
         }
 
         #endregion
